@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+
+class SwitchMaps
+{
+    internal static Dictionary<string, int> FirstSwitchMap;
+    internal static Dictionary<string, int> SecondSwitchMap;
+}
