@@ -1,0 +1,50 @@
+using System;
+
+namespace SPMS2CRS
+{
+    // A guest or contact person.
+    [Serializable]
+    public class SdlContact
+    {
+        public int ContactID;
+        public int Row_ContactID;
+        public string Title;
+        public string FirstName;
+        public string LastName;
+        public string IdentityNumber;
+        public string Nationality;
+        public DateTime BirthDate;
+        public DateTime AnniversaryDate;
+        public string Address;
+        public string AddressCity;
+        public string AddressCode;
+        public string AddressProvince;
+        public string AddressCountry;
+        public string TellHome;
+        public string TellWork;
+        public string Cell;
+        public string FaxHome;
+        public string Email;
+        public string CarReg;
+        public string UserText1;
+        public string UserText2;
+        public string CCardHolderName;
+        public string CCardNumber;
+        public int CCardExpMonth;
+        public int CCardExpYear;
+        public string CCardCVVCode;
+        public string SpecialRequirements;
+        public bool IsBlackListed;
+
+        public string getDisplayName()
+        {
+            string name = ((FirstName ?? "").Trim() + " " + (LastName ?? "").Trim()).Trim();
+            return name;
+        }
+
+        public string GetTitleNameSurname()
+        {
+            return (((Title ?? "").Trim() + " " + (FirstName ?? "").Trim()).Trim() + " " + (LastName ?? "").Trim()).Trim();
+        }
+    }
+}

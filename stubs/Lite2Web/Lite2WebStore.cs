@@ -1,0 +1,46 @@
+// Stand-in for the CRS web service's database: the lists the service keeps, written to one file.
+using System;
+using System.Collections.Generic;
+using SPMS2CRS;
+
+namespace Lite2Web
+{
+	/// <summary>Which channel and venue an item belongs to, for items that do not carry it themselves.</summary>
+	[Serializable]
+	public class Lite2WebOwner
+	{
+		public string Kind;
+		public int ID;
+		public int ChannelID;
+		public int VenueID;
+	}
+
+	/// <summary>A reservation open on a user's screen, so that no other user changes it meanwhile.</summary>
+	[Serializable]
+	public class Lite2WebHold
+	{
+		public int ReservationID;
+		public int UserID;
+		public int LogInfoID;
+	}
+
+	[Serializable]
+	public class Lite2WebStore
+	{
+		public List<Lite2WebOwner> Owners = new List<Lite2WebOwner>();
+		public List<SdlChannel> Channels = new List<SdlChannel>();
+		public List<SdlVenue> Venues = new List<SdlVenue>();
+		public List<SdlUser> Users = new List<SdlUser>();
+		public List<SdlCountry> Countries = new List<SdlCountry>();
+		public List<SdlRoomType> RoomTypes = new List<SdlRoomType>();
+		public List<SdlRoom> Rooms = new List<SdlRoom>();
+		public List<SdlProductType> ProductTypes = new List<SdlProductType>();
+		public List<SdlProduct> Products = new List<SdlProduct>();
+		public List<SdhRateName> RateNames = new List<SdhRateName>();
+		public List<SdlReferral> Referrals = new List<SdlReferral>();
+		public List<SdContactText1> ContactTexts1 = new List<SdContactText1>();
+		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
+		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
+		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+	}
+}
