@@ -1860,7 +1860,7 @@ namespace ElteZo
             else if (mProducts.Contains(pProdID))
                 return;
 			mProducts.Add(pProdID);			
-			mMonthRates.addProduct(pProdID, SdlDefault.AppConfig.ActiveVenue.VenueID, mRateName.RateNameID, rateType);
+			mMonthRates.addProduct(pProdID, rateType, SdlDefault.AppConfig.ActiveVenue.VenueID, mRateName.RateNameID);
 		}
 
         /// <summary>

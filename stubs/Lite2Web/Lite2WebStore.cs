@@ -42,5 +42,6 @@ namespace Lite2Web
 		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+		public List<SdhRate.RateValues> MonthRates = new List<SdhRate.RateValues>();
 	}
 }

@@ -648,7 +648,7 @@ namespace ElteZo
 						{
 							if (SdlCache.DefaultRateNameID != rateNameID)
 							{
-								ActivateButton.Enabled = DeActivateButton.Enabled = (RateListView.SelectedItems.Count == 1);
+								ReserDefaultRateButton.Enabled = ActivateButton.Enabled = DeActivateButton.Enabled = (RateListView.SelectedItems.Count == 1);
 							}
 						}
 					}
