@@ -15,18 +15,25 @@ namespace SdlDefault
 		private dataType mType;
 		private SortOrder mOrder;
 
+		/// <summary>Sorts by the first column, ascending.</summary>
 		public static void SortListView(ListView pListView)
 		{
-			SortListView(pListView, 0, dataType.STRING);
+			sort(pListView, 0, dataType.STRING, SortOrder.Ascending);
 		}
 
+		/// <summary>Sorts by a clicked column; a second click on it reverses the order.</summary>
 		public static void SortListView(ListView pListView, int pColumn, dataType pType)
 		{
-			SulListViewSorterClass lSorter = new SulListViewSorterClass();
 			SulListViewSorterClass lOld = pListView.ListViewItemSorter as SulListViewSorterClass;
+			sort(pListView, pColumn, pType, (lOld != null && lOld.mColumn == pColumn && lOld.mOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending);
+		}
+
+		private static void sort(ListView pListView, int pColumn, dataType pType, SortOrder pOrder)
+		{
+			SulListViewSorterClass lSorter = new SulListViewSorterClass();
 			lSorter.mColumn = pColumn;
 			lSorter.mType = pType;
-			lSorter.mOrder = (lOld != null && lOld.mColumn == pColumn && lOld.mOrder == SortOrder.Ascending) ? SortOrder.Descending : SortOrder.Ascending;
+			lSorter.mOrder = pOrder;
 			pListView.ListViewItemSorter = lSorter;
 			pListView.Sort();
 		}
