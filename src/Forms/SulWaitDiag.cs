@@ -19,6 +19,7 @@ namespace ElteZo
 		public void kill()
 		{
 			this.Close();
+			this.Dispose();
 		}
 	}
 }

@@ -42,5 +42,7 @@ namespace Lite2Web
 		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+		public List<SdlAccount> Accounts = new List<SdlAccount>();
+		public List<SdlContact> Contacts = new List<SdlContact>();
 	}
 }
