@@ -43,5 +43,7 @@ namespace Lite2Web
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
 		public List<SdhRate.RateValues> MonthRates = new List<SdhRate.RateValues>();
+		public List<SdlAccount> Accounts = new List<SdlAccount>();
+		public List<SdlContact> Contacts = new List<SdlContact>();
 	}
 }
