@@ -34,6 +34,7 @@ namespace ElteZo
 				AppConfig.LocalFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "ElteZo");
 			AppConfig.WebAddress = pSettings["WebAddress"];
 			AppConfig.LITE2WEB = new Lite2Web.Lite2WebService(AppConfig.LocalFolder);
+			AppConfig.PMS2WEB = new Lite2Web.Pms2WebService(AppConfig.LITE2WEB);
 
 			int lChannelID = Convert.ToInt32(pSettings["Channel"]), lVenueID = Convert.ToInt32(pSettings["Venue"]), lUserID = Convert.ToInt32(pSettings["User"]);
 			byte[] lBuffer = null;

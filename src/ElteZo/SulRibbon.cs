@@ -135,7 +135,7 @@ namespace ElteZo
 
         private void CanRes_Executed(object sender, Elegant.Ui.CommandExecutedEventArgs e)
         {
-            SulSearchReservations form = new SulSearchReservations(true);
+            SulCancelledRes form = new SulCancelledRes();
             form.ShowDialog(this);
         }
         private void Other_Executed(object sender, Elegant.Ui.CommandExecutedEventArgs e)

@@ -6,8 +6,8 @@ namespace SPMS2CRS
     [Serializable]
     public class SdlCountry
     {
-        public int ID;
-        public string Name;
+        public int ID { get; set; }
+        public string Name { get; set; }
         public bool HasDivisions;
         public SdlDivision[] Divisions;
         public SdlCity[] Cities;

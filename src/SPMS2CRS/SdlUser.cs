@@ -7,10 +7,15 @@ namespace SPMS2CRS
     public class SdlUser
     {
         public int UserID;
-        public int Held_UserID;
         public string DisplayName;
         public bool HasAdminRights;
         public bool SyncStatus;
         public int ThemeSelected;
+
+        // The user that the reservations this user saves are held for: himself while his synchronisation is off.
+        public int Held_UserID
+        {
+            get { return SyncStatus ? -1 : UserID; }
+        }
     }
 }

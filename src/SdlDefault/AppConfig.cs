@@ -27,6 +27,7 @@ namespace SdlDefault
 
 		public static bool active = false;
 		public static Lite2Web.Lite2WebService LITE2WEB;
+		public static Lite2Web.Pms2WebService PMS2WEB;
 		public static SdlChannel ActiveChannel;
 		public static SdlVenue ActiveVenue;
 		public static string LocalFolder = "";

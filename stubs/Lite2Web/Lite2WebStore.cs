@@ -15,13 +15,24 @@ namespace Lite2Web
 		public int VenueID;
 	}
 
-	/// <summary>A reservation open on a user's screen, so that no other user changes it meanwhile.</summary>
+	/// <summary>A reservation held by a user (open on his screen, or saved while his synchronisation is off); it is not synchronised until released.</summary>
 	[Serializable]
 	public class Lite2WebHold
 	{
 		public int ReservationID;
 		public int UserID;
 		public int LogInfoID;
+		public DateTime HeldFrom;
+	}
+
+	/// <summary>A venue's listing on the vendor's booking network: its type and its lowest single and sharing rates.</summary>
+	[Serializable]
+	public class Lite2WebListing
+	{
+		public int VenueID;
+		public string VenueType;
+		public decimal SinglesFrom;
+		public decimal SharingFrom;
 	}
 
 	[Serializable]
@@ -42,5 +53,12 @@ namespace Lite2Web
 		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+		public List<SdlReservation> Reservations = new List<SdlReservation>();
+		public List<SdlTransaction> Transactions = new List<SdlTransaction>();
+		public List<SdlInvoice> Invoices = new List<SdlInvoice>();
+		public List<SdlAccount> Accounts = new List<SdlAccount>();
+		public List<SdlContact> Contacts = new List<SdlContact>();
+		public List<SdlAllocation> Allocations = new List<SdlAllocation>();
+		public List<Lite2WebListing> Listings = new List<Lite2WebListing>();
 	}
 }

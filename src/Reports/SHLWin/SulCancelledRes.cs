@@ -166,7 +166,7 @@ namespace ElteZo
             resources.ApplyResources(this.dateTimePickerStartDate, "dateTimePickerStartDate");
             this.dateTimePickerStartDate.Name = "dateTimePickerStartDate";
             this.dateTimePickerStartDate.Value = new System.DateTime(2010, 10, 6, 0, 0, 0, 0);
-            this.dateTimePickerStartDate.CloseUp += new System.EventHandler(this.dateTimePickerStartDate_CloseUp);
+            this.dateTimePickerStartDate.ValueChanged += new System.EventHandler(this.dateTimePickerStartDate_CloseUp);
             // 
             // SulCancelledRes
             // 
@@ -187,6 +187,29 @@ namespace ElteZo
 
 		private void loadRes(DateTime pSelectedDate) 
 		{
+			ResListView.BeginUpdate();
+			ResListView.Items.Clear();
+			byte[] lData = null;
+			if (SdlDefault.AppConfig.LITE2WEB.LoadAllReservations(DateTime.MinValue, DateTime.MaxValue, SdlDefault.AppConfig.ActiveVenueID, ref lData))
+			{
+				foreach (SPMS2CRS.SdlReservation lRes in (SPMS2CRS.SdlReservation[])new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(lData)))
+				{
+					if (lRes.IsActive || lRes.CancelAmendedDate.Date < pSelectedDate.Date) continue;
+					ListViewItem lItem = new ListViewItem(lRes.Row_ReservationID.ToString());
+					lItem.SubItems.Add(SdlCache.GetVenueName(lRes.VenueID));
+					lItem.SubItems.Add(lRes.GetMainContact().getDisplayName());
+					lItem.SubItems.Add(SdlCache.GetRoomName(lRes.ProductID));
+					lItem.SubItems.Add(lRes.DateArrival.ToString("dd/MM/yyyy"));
+					lItem.SubItems.Add(lRes.DateDeparture.ToString("dd/MM/yyyy"));
+					lItem.SubItems.Add(lRes.CancelAmendedDate.ToString("dd/MM/yyyy"));
+					lItem.SubItems.Add(lRes.CancelReason);
+					lItem.SubItems.Add(lRes.CancelUser);
+					lItem.Tag = lRes.Row_ReservationID;
+					ResListView.Items.Add(lItem);
+				}
+			}
+			ResListView.EndUpdate();
+			OpenButton.Enabled = false;
 		}
 
 		private void CloseButton_Click(object sender, EventArgs e)
