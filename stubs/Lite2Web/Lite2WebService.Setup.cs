@@ -74,7 +74,7 @@ namespace Lite2Web
 
 		public bool SaveUser(byte[] pBuffer)
 		{
-			return store(mStore.Users, receive<SdlUser>(pBuffer), u => u.UserID, (u, id) => u.UserID = u.Held_UserID = id, "User");
+			return store(mStore.Users, receive<SdlUser>(pBuffer), u => u.UserID, (u, id) => u.UserID = id, "User");
 		}
 
 		/// <summary>The venue's own users and those of its channel.</summary>
