@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using SPMS2CRS;
 using SdlDefault;
-using SharedFunctionsCs;
 using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 namespace ElteZo

@@ -80,7 +80,7 @@ namespace ElteZo
 					mem.Close();
 				}
 				else var = null;
-				if ((pQuickQuote ? SdlDefault.AppConfig.LITE2WEB.GetRateTransactions(SdlCache.ActiveUser.UserID, SdlCache.GetCommissionTaxPercentage(), SdlCache.GetAccommodationTaxPercentage(), SdlCache.Levy1Name, SdlCache.Levy2Name, SdlCache.Levy1Percentage, SdlCache.Levy2Percentage, SdlCache.Levy1RateType, SdlCache.Levy2RateType, SdlCache.CurrencySymbol, ref var) : SdlDefault.AppConfig.LITE2WEB.LoadResTrans(this.mRes.Row_ReservationID, ref var)))
+				if ((pQuickQuote ? SdlDefault.AppConfig.LITE2WEB.GetRateTransactions(SdlCache.ActiveUser.UserID, SdlCache.GetCommissionTaxPercentage(), SdlCache.GetAccommodationTaxPercentage(), SdlCache.Levy1Name, SdlCache.Levy2Name, SdlCache.Levy1Percentage, SdlCache.Levy2Percentage, SdlCache.Levy1RateType, SdlCache.Levy2RateType, SdlCache.CurrencySymbol, ref var) : SdlDefault.AppConfig.LITE2WEB.LoadResTrans(this.mRes.Row_ReservationID, out var)))
 				{
 					if (var != null)
 					{
@@ -160,16 +160,16 @@ namespace ElteZo
 			string newGroup = "";
 			this.ReportTreeView.BeginUpdate();
 			this.ReportTreeView.Nodes.Clear();
-			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "\\Reports\\"))
+			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "/Reports/"))
 			{
-				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "\\Reports\\");
+				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "/Reports/");
 			}
-			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\"))
+			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/"))
 			{
-				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\");
+				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/");
 			}
 			string filter = "*.doc";
-			DirectoryInfo di = new DirectoryInfo(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\");
+			DirectoryInfo di = new DirectoryInfo(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/");
 			if (this.mGroupDocs) filter = "Group*.doc";
 			foreach (FileInfo fi in di.GetFiles(filter))
 			{
@@ -223,7 +223,7 @@ namespace ElteZo
 		private string Open()
 		{
 			object Missing = Type.Missing;
-			object docName = SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\Temp\\" + this.mDocName.Trim().Substring(0, this.mDocName.Trim().Length - 4) + "_";
+			object docName = SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/Temp/" + this.mDocName.Trim().Substring(0, this.mDocName.Trim().Length - 4) + "_";
 			docName = string.Concat(docName, this.mRes.Row_ReservationID, "_");
 			docName = string.Concat(docName, System.DateTime.Now.Day, "_");
 			docName = string.Concat(docName, System.DateTime.Now.Month, "_");
@@ -232,15 +232,15 @@ namespace ElteZo
 			docName = string.Concat(docName, System.DateTime.Now.Minute, "_");
 			docName = string.Concat(docName, System.DateTime.Now.Second.ToString());
 			docName = string.Concat(docName, ".doc");
-			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\Temp\\"))
+			if (!Directory.Exists(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/Temp/"))
 			{
-				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\Temp\\");
+				Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/Temp/");
 			}
 			if (File.Exists(docName.ToString()))
 			{
 				File.Delete(docName.ToString());
 			}
-			File.Copy(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\" + this.mDocName, docName.ToString());
+			File.Copy(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/" + this.mDocName, docName.ToString());
 			if (this.mWordApp.Version == "9.0")
 			{
 				this.mOutput = this.mWordApp.Documents.Open2000(ref docName, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing, ref Missing);
@@ -1011,10 +1011,10 @@ namespace ElteZo
 		{
 			this.buttonDownload.Enabled = false;
 			this.Cursor = Cursors.WaitCursor;
-			string pathTo = SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\Templates\\";
+			string pathTo = SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/Templates/";
 			string File = pathTo + "CustomDocs.zip";
 			if (Directory.Exists(pathTo)) Directory.Delete(pathTo, true);
-			Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\Templates\\");
+			Directory.CreateDirectory(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/Templates/");
 			if (!System.IO.File.Exists(File))
 			{
 				SulWaitDiag wg = new SulWaitDiag("Downloading Documents\n\nPlease wait...", "");
@@ -1023,7 +1023,7 @@ namespace ElteZo
 				wg.kill();
 			}
 			if (System.IO.File.Exists(File)) SdlDefault.AppConfig.unzipFile(File, pathTo);
-			DirectoryInfo di = new DirectoryInfo(SdlDefault.AppConfig.LocalFolder + "\\Reports\\Custom\\");
+			DirectoryInfo di = new DirectoryInfo(SdlDefault.AppConfig.LocalFolder + "/Reports/Custom/");
 			FileInfo[] fi = di.GetFiles("*.doc");
 			if (!(fi.Length > 0))
 			{
