@@ -67,6 +67,7 @@ namespace Microsoft.Office.Interop.Word
 			lText.Text = plainText("\r\n");
 			lWindow.Controls.Add(lText);
 			lWindow.Show();
+			lText.Select(0, 0);
 		}
 	}
 }
