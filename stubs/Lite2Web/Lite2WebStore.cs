@@ -35,6 +35,14 @@ namespace Lite2Web
 		public decimal SharingFrom;
 	}
 
+	/// <summary>A contact person of an account, in the account's order.</summary>
+	[Serializable]
+	public class Lite2WebAccountContact
+	{
+		public int AccountID;
+		public int ContactID;
+	}
+
 	[Serializable]
 	public class Lite2WebStore
 	{
@@ -61,5 +69,6 @@ namespace Lite2Web
 		public List<SdlInvoice> Invoices = new List<SdlInvoice>();
 		public List<SdlAllocation> Allocations = new List<SdlAllocation>();
 		public List<Lite2WebListing> Listings = new List<Lite2WebListing>();
+		public List<Lite2WebAccountContact> AccountContacts = new List<Lite2WebAccountContact>();
 	}
 }
