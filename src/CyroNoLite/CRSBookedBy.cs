@@ -381,7 +381,7 @@ namespace ElteZo
                     {
                         foreach (DataRow row in tbl.Rows)
                         {
-                            mBookedby = SQLgetString(row[2]) == "<Guest>" || SQLgetString(row[2]) == "" ? "Guest" : SQLgetString(row[2]);
+                            mBookedby = SQLgetString(row[4]) == "<Guest>" || SQLgetString(row[4]) == "" ? "Guest" : SQLgetString(row[4]);
                             if (mBookedby != mMbookedby)
                             {
                                 mRow++;
@@ -764,7 +764,7 @@ namespace ElteZo
                 MemoryStream memStream = null;
                 BinaryFormatter binFormatter = null;
 
-                if (AppConfig.LITE2WEB.LoadRoomTypes(pVenueID, AppConfig.ActiveChannel.ChannelID, ref src))
+                if (AppConfig.LITE2WEB.LoadRoomTypes(pVenueID, ref src))
                 {
                     memStream = new MemoryStream(src);
                     binFormatter = new BinaryFormatter();
@@ -777,7 +777,7 @@ namespace ElteZo
                 memStream = null;
                 binFormatter = null;
 
-                if (AppConfig.LITE2WEB.LoadRooms(pVenueID, AppConfig.ActiveChannel.ChannelID, ref src))
+                if (AppConfig.LITE2WEB.LoadRooms(pVenueID, ref src))
                 {
                     memStream = new MemoryStream(src);
                     binFormatter = new BinaryFormatter();

@@ -42,5 +42,9 @@ namespace Lite2Web
 		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+		public List<SdlReservation> Reservations = new List<SdlReservation>();
+		public List<SdlTransaction> Transactions = new List<SdlTransaction>();
+		public List<SdlInvoice> Invoices = new List<SdlInvoice>();
+		public List<SdlAccount> Accounts = new List<SdlAccount>();
 	}
 }

@@ -190,6 +190,7 @@ namespace ElteZo
 
 					case 5:	// Commissions Due
 						newReportForm = new SulReportGenerate(Reports.CommissionsDue);
+						newReportForm.ShowDialog(this);
 						break;
 						
 					case 14:	// Commissions Paid
@@ -204,6 +205,7 @@ namespace ElteZo
 
 					case 7:	// Outstanding Balances
 						newReportForm = new SulReportGenerate(Reports.OutstandingBalances);
+						newReportForm.ShowDialog(this);
 						break;
 
 					case 8:	// Payment Received
