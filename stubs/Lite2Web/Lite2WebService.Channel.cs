@@ -90,13 +90,6 @@ namespace Lite2Web
 			return send(mStore.Reservations.FindAll(r => r.VenueID == pVenueID && r.DateArrival <= pTo && r.DateDeparture >= pFrom).ToArray(), ref pBuffer);
 		}
 
-		/// <summary>The accounts of the venue (Lite channel) or of the channel.</summary>
-		public bool LoadAllAccounts(bool pIsLiteChannel, int pChannelID, int pVenueID, out byte[] pBuffer)
-		{
-			pBuffer = null;
-			return send(mStore.Accounts.FindAll(a => owned("Account", a.Row_AccountID, pChannelID, pIsLiteChannel ? pVenueID : -1)).ToArray(), ref pBuffer);
-		}
-
 		public bool LoadChannelAllocations(int pChannelID, ref byte[] pBuffer)
 		{
 			List<int> lVenueIDs = channelVenueIDs(pChannelID);
