@@ -24,6 +24,22 @@ namespace Lite2Web
 		public int LogInfoID;
 	}
 
+	/// <summary>A contact person of an account, in the account's order.</summary>
+	[Serializable]
+	public class Lite2WebAccountContact
+	{
+		public int AccountID;
+		public int ContactID;
+	}
+
+	/// <summary>A rate name an account may book at.</summary>
+	[Serializable]
+	public class Lite2WebAccountRate
+	{
+		public int AccountID;
+		public SdlAccount.AccountRateNames RateName;
+	}
+
 	[Serializable]
 	public class Lite2WebStore
 	{
@@ -42,5 +58,9 @@ namespace Lite2Web
 		public List<SdContactText2> ContactTexts2 = new List<SdContactText2>();
 		public List<SdReservationText> ReservationTexts = new List<SdReservationText>();
 		public List<Lite2WebHold> Holds = new List<Lite2WebHold>();
+		public List<SdlAccount> Accounts = new List<SdlAccount>();
+		public List<SdlContact> Contacts = new List<SdlContact>();
+		public List<Lite2WebAccountContact> AccountContacts = new List<Lite2WebAccountContact>();
+		public List<Lite2WebAccountRate> AccountRates = new List<Lite2WebAccountRate>();
 	}
 }

@@ -1649,7 +1649,7 @@ namespace ElteZo
 				System.IO.MemoryStream memStream = null;
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = null;
 				if (SdlDefault.AppConfig.LITE2WEB.GetAccountRateNamesForReser(textBoxBookedBy.Text, SdlDefault.AppConfig.ActiveChannel.ChannelID, SdlDefault.AppConfig.ActiveVenueID,
-					SdlDefault.AppConfig.ActiveChannel.IsLiteChannel, out lBuffer)) {
+					SdlDefault.AppConfig.ActiveChannel.IsLiteChannel, ref lBuffer)) {
 					memStream = new System.IO.MemoryStream(lBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 					mCompanyRates = (List<SdlAccount.AccountRateNames>)binaryFormatter.Deserialize(memStream);
