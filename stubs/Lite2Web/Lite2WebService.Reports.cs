@@ -11,15 +11,6 @@ namespace Lite2Web
 {
 	public partial class Lite2WebService
 	{
-		/// <summary>The venue's accounts on a Lite channel, the channel's on a CRS channel, by name.</summary>
-		public bool LoadAllAccounts(bool pIsLiteChannel, int pChannelID, int pVenueID, out byte[] pBuffer)
-		{
-			pBuffer = null;
-			List<SdlAccount> lAccounts = mStore.Accounts.FindAll(a => owned("Account", a.Row_AccountID, pChannelID, pIsLiteChannel ? pVenueID : -1));
-			lAccounts.Sort((a, b) => String.Compare(a.CompanyName, b.CompanyName, StringComparison.CurrentCultureIgnoreCase));
-			return send(lAccounts.ToArray(), ref pBuffer);
-		}
-
 		/// <summary>
 		///     The active reservations at the venue (all the channel's venues when none is named) of which any day falls within
 		///     the period, both dates inclusive, that meet the condition; an ArrayList of SdlReservation.reportInfo.

@@ -43,6 +43,14 @@ namespace Lite2Web
 		public int ContactID;
 	}
 
+	/// <summary>A rate name an account may book at.</summary>
+	[Serializable]
+	public class Lite2WebAccountRate
+	{
+		public int AccountID;
+		public SdlAccount.AccountRateNames RateName;
+	}
+
 	[Serializable]
 	public class Lite2WebStore
 	{
@@ -70,5 +78,6 @@ namespace Lite2Web
 		public List<SdlAllocation> Allocations = new List<SdlAllocation>();
 		public List<Lite2WebListing> Listings = new List<Lite2WebListing>();
 		public List<Lite2WebAccountContact> AccountContacts = new List<Lite2WebAccountContact>();
+		public List<Lite2WebAccountRate> AccountRates = new List<Lite2WebAccountRate>();
 	}
 }
