@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace SPMS2CRS
 {
-    // A quote: rooms and products offered to a guest or account for a stay.
+    // A quote (or waitlist entry): rooms and products offered to a guest or account for a stay.
     [Serializable]
     public class SdhQuote
     {
@@ -16,9 +16,9 @@ namespace SPMS2CRS
         public int RateNameID;
         public int CustomRateID;
         public int ReferralID;
-        public string GroupName;
-        public string Remarks;
-        public bool IsActive;
+        public string GroupName { get; set; }
+        public string Remarks { get; set; }
+        public bool IsActive { get; set; }
         public bool IsWaitlist;
         public DateTime DateCreated;
         public DateTime DateArrival;
@@ -26,16 +26,23 @@ namespace SPMS2CRS
         public List<SdhQuoteProduct> AccProducts;
         public List<SdhQuoteProduct> Products;
 
+        // A new quote: active, created now, for tonight, with no guest, account, rate or rooms yet.
         public SdhQuote(int pQuoteID)
         {
             QuoteID = pQuoteID;
+            ContactID = BookedByContactID = OtherAccID = RateNameID = CustomRateID = ReferralID = UserID = -1;
+            GroupName = Remarks = "";
+            IsActive = true;
+            DateCreated = DateTime.Now;
+            DateArrival = DateTime.Today;
+            DateDeparture = DateTime.Today.AddDays(1);
         }
 
         [Serializable]
         public class SdhQuoteProduct
         {
             public int ProductID;
-            public bool Accommodation;
+            public bool Accommodation = true;
             public short Adults;
             public short Child1;
             public short Child2;

@@ -1,6 +1,7 @@
 // Stand-in for the CRS web service's database: the lists the service keeps, written to one file.
 using System;
 using System.Collections.Generic;
+using System.Xml.Serialization;
 using SPMS2CRS;
 
 namespace Lite2Web
@@ -70,5 +71,9 @@ namespace Lite2Web
 		public List<SdlAllocation> Allocations = new List<SdlAllocation>();
 		public List<Lite2WebListing> Listings = new List<Lite2WebListing>();
 		public List<Lite2WebAccountContact> AccountContacts = new List<Lite2WebAccountContact>();
+		/// <summary>The quotes and waitlist entries (none in Seed.xml: XmlSerializer cannot make an SdhQuote).</summary>
+		[XmlIgnore] public List<SdhQuote> Quotes = new List<SdhQuote>();
+		/// <summary>The quotes' room charges, a night each; Row_ReservationID is the quote's number.</summary>
+		public List<SdlTransaction> QuoteTransactions = new List<SdlTransaction>();
 	}
 }

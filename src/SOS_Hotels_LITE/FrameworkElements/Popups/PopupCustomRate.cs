@@ -7,7 +7,6 @@ using System.Drawing;
 using System.Collections;
 
 using SPMS2CRS;
-using SuCRSReports;
 
 #endregion
 
