@@ -7,15 +7,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
-using sharpPDF;
 
-using SAADM;
 using SdlDefault;
-using SPMS;
 using SPMS2CRS;
-using StacTrans;
-using StacRep;
-using SuCRSReports;
 
 namespace ElteZo
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text.RegularExpressions;
 using SPMS2CRS;
-using SuCRSReports;
 using SdlDefault;
 
 namespace ElteZo

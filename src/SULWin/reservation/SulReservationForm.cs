@@ -138,20 +138,20 @@ namespace ElteZo
 
         public void InitialiseValidationChecking()
         {
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxReMarks, 8000, "a-z,A-Z,0-9,\",/,\\,+,-,±,½,¼,°,=,_,(,),{,},[,],<,>,*,&,%,$,£,¥,#,@,!,:,;,’,',`,´,“,”,., ,,,?,|,ß,ê,é,ë,è,ê,É,â,ä,à,å,Ä,ô,ö,ò,Å,á,ó,ú,û,ù,ü,Ö,Ü", true);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxAdults, 6, "0-9", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChild1, 6, "0-9", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChild2, 6, "0-9", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChild3, 6, "0-9", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChildAge0to7Rate, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChildAge7to12Rate, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxChildAge13to17, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxExtraAdultRate, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxNights, 3, "0-9", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxSharingAdultRate, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxSingleAdultRate, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxUnitPrice, 12, "0-9,.", false);
-            ElteZo.SdlDefault.SulValidateText.initialise(textBoxDepositPerc, 6, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxReMarks, 8000, "a-z,A-Z,0-9,\",/,\\,+,-,±,½,¼,°,=,_,(,),{,},[,],<,>,*,&,%,$,£,¥,#,@,!,:,;,’,',`,´,“,”,., ,,,?,|,ß,ê,é,ë,è,ê,É,â,ä,à,å,Ä,ô,ö,ò,Å,á,ó,ú,û,ù,ü,Ö,Ü", true);
+            SdlDefault.SulValidateText.initialise(textBoxAdults, 6, "0-9", false);
+            SdlDefault.SulValidateText.initialise(textBoxChild1, 6, "0-9", false);
+            SdlDefault.SulValidateText.initialise(textBoxChild2, 6, "0-9", false);
+            SdlDefault.SulValidateText.initialise(textBoxChild3, 6, "0-9", false);
+            SdlDefault.SulValidateText.initialise(textBoxChildAge0to7Rate, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxChildAge7to12Rate, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxChildAge13to17, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxExtraAdultRate, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxNights, 3, "0-9", false);
+            SdlDefault.SulValidateText.initialise(textBoxSharingAdultRate, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxSingleAdultRate, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxUnitPrice, 12, "0-9,.", false);
+            SdlDefault.SulValidateText.initialise(textBoxDepositPerc, 6, "0-9,.", false);
         }
         #endregion
 

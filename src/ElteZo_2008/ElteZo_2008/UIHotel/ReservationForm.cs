@@ -8,7 +8,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using SPMS2CRS;
 using SdlDefault;
 using System.Drawing.Printing;
-using Excel = Microsoft.Office.Interop.Excel;
 
 namespace ElteZo
 {
