@@ -222,7 +222,7 @@ namespace Lite2Web
 			if (lInvoice.Transactions == null || lInvoice.Transactions.Length == 0) return false;
 			List<SdlTransaction> lTrans = new List<SdlTransaction>(lInvoice.Transactions).ConvertAll(g => mStore.Transactions.Find(t => t.TransactionID == g.TransactionID));
 			if (lTrans.Exists(t => t == null || t.OnInvoice)) return false;
-			int lID = nextID(mStore.Invoices, invoiceID);
+			int lID = Math.Max(nextID(mStore.Invoices, invoiceID), nextID(mStore.VoidedInvoices, invoiceID));
 			foreach (SdlTransaction lT in lTrans)
 			{
 				lT.OnInvoice = true;

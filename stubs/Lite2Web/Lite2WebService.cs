@@ -25,6 +25,7 @@ namespace Lite2Web
 			else
 				using (Stream lStream = typeof(Lite2WebService).Assembly.GetManifestResourceStream("Lite2Web.Seed.xml"))
 					mStore = (Lite2WebStore)new XmlSerializer(typeof(Lite2WebStore)).Deserialize(lStream);
+			listenSurveyReset();
 		}
 
 		private void save()

@@ -70,5 +70,6 @@ namespace Lite2Web
 		public List<SdlAllocation> Allocations = new List<SdlAllocation>();
 		public List<Lite2WebListing> Listings = new List<Lite2WebListing>();
 		public List<Lite2WebAccountContact> AccountContacts = new List<Lite2WebAccountContact>();
+		public List<SdlInvoice> VoidedInvoices = new List<SdlInvoice>();
 	}
 }

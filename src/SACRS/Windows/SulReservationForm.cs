@@ -598,7 +598,7 @@ namespace ElteZo
 
             if (checkBoxEntireGroup.Checked && mRes.CRS_GroupID > 0)
             {
-                if (SdlDefault.AppConfig.LITE2WEB.LoadGroupResTrans(mRes.CRS_GroupID, ref result))
+                if (SdlDefault.AppConfig.LITE2WEB.LoadGroupResTrans(mRes.CRS_GroupID, out result))
                 {
                     stream = new System.IO.MemoryStream(result);
                     formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
@@ -608,7 +608,7 @@ namespace ElteZo
             }
             else
             {
-                if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(mRes.Row_ReservationID, ref result))
+                if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(mRes.Row_ReservationID, out result))
                 {
                     stream = new System.IO.MemoryStream(result);
                     formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
