@@ -84,5 +84,6 @@ namespace Lite2Web
 		[XmlIgnore] public List<SdhQuote> Quotes = new List<SdhQuote>();
 		/// <summary>The quotes' room charges, a night each; Row_ReservationID is the quote's number.</summary>
 		public List<SdlTransaction> QuoteTransactions = new List<SdlTransaction>();
+		public List<SdlInvoice> VoidedInvoices = new List<SdlInvoice>();
 	}
 }
