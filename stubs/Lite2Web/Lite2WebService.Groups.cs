@@ -39,11 +39,11 @@ namespace Lite2Web
 			return mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID).ConvertAll(r => r.Row_ReservationID);
 		}
 
-		/// <summary>Stores a new or changed reservation; refuses one another user holds, or an active one whose room is taken.</summary>
+		/// <summary>Stores a new or changed reservation; refuses one another user holds (the saver known while his synchronisation is off), or an active one whose room is taken.</summary>
 		public bool SaveReservation(byte[] pBuffer, int pHeldUserID, ref int pReservationID)
 		{
 			SdlReservation lRes = receive<SdlReservation>(pBuffer);
-			if (mStore.Holds.Exists(h => h.ReservationID == lRes.Row_ReservationID && h.UserID != pHeldUserID)) return false;
+			if (pHeldUserID > 0 && mStore.Holds.Exists(h => h.ReservationID == lRes.Row_ReservationID && h.UserID != pHeldUserID)) return false;
 			if (lRes.IsActive && lRes.ProductID > 0 && roomTaken(lRes)) return false;
 			int lIndex = mStore.Reservations.FindIndex(r => r.Row_ReservationID == lRes.Row_ReservationID);
 			if (lIndex >= 0)
@@ -161,9 +161,10 @@ namespace Lite2Web
 			return !mStore.Transactions.Exists(t => t.Row_ReservationID == pReservationID && t.OnInvoice);
 		}
 
+		/// <summary>A group may be cancelled while none of its active reservations has an invoiced transaction.</summary>
 		public bool AllowCancelGroup(int pGroupID)
 		{
-			return groupReservationIDs(pGroupID).TrueForAll(AllowCancel);
+			return mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID && r.IsActive).TrueForAll(r => AllowCancel(r.Row_ReservationID));
 		}
 
 		/// <summary>Reverses a transaction: a counter-entry by the user with the reason, both marked cancelled.</summary>

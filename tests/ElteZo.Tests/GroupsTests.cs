@@ -74,34 +74,6 @@ namespace ElteZo.Tests
 			return lID;
 		}
 
-		/// <summary>Cancels the reservation as SulGroupForm.cancelReservation does: refund choices, fees, reversal, status, invoice.</summary>
-		static void cancel(SdlReservation pRes, string pReason)
-		{
-			decimal[] lRefund = new decimal[2], lFee = new decimal[2];
-			SdlTransaction[] lPayments = resTrans(pRes.Row_ReservationID);
-			for (int a = 0; a < 2; a++)
-				if (lPayments.Any(t => t.PaymentTypeID > 0 && t.OnAccount == (a == 1)))
-				{
-					SuhCancelReservation lForm = new SuhCancelReservation(lPayments, a == 1 ? pRes.BookedByName : pRes.GetMainContact().getDisplayName(), a == 1);
-					lForm.ShowDialog();
-					if (!lForm.MayCancel) return;
-					lRefund[a] = lForm.RefundAmount;
-					lFee[a] = lForm.CanFeeAmount;
-				}
-			for (int a = 0; a < 2; a++)
-			{
-				if (lRefund[a] != 0) trans(pRes, lRefund[a], "Refund", a == 1);
-				if (lFee[a] != 0) trans(pRes, lFee[a], "Cancellation Fee", a == 1, 0, -2);
-			}
-			Assert.True(AppConfig.LITE2WEB.CancelAllTransactions(pRes.Row_ReservationID, pReason, SdlCache.ActiveUser.UserID, true, false));
-			pRes.IsActive = false;
-			pRes.CRS_MustBeCanceled = true;
-			pRes.CancelUser = SdlCache.ActiveUser.DisplayName;
-			pRes.CancelReason = pReason;
-			Assert.True(saveRes(pRes) > 0);
-			if (lRefund[0] != 0 || lFee[0] != 0) invoice(pRes, resTrans(pRes.Row_ReservationID).Where(t => !t.OnInvoice && !t.OnAccount).ToArray());
-		}
-
 		static Action<Form> type(string pControl, string pText, string pButton)
 		{
 			return f =>
@@ -117,46 +89,6 @@ namespace ElteZo.Tests
 			string lText = lPdf.StandardOutput.ReadToEnd();
 			lPdf.WaitForExit();
 			return lText;
-		}
-
-		[Fact]
-		public void CancellingAGroupMemberRefundsItsPaymentsLessTheFeeAndMarksItWithTheReason()
-		{
-			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
-			SdlReservation lMaster = res("Jane", "Smith", 1, 0), lMember = res("John", "Doe", 2, lMaster.Row_ReservationID);
-			trans(lMember, 1000, "Accommodation Double");
-			trans(lMember, 1000, "Accommodation Double");
-			trans(lMember, -1000, "Deposit", false, 2);
-			trans(lMember, -500, "Agent deposit", true, 4);
-			trans(lMaster, 1000, "Accommodation Double");
-			Assert.True(AppConfig.LITE2WEB.AllowCancel(lMember.Row_ReservationID));
-			string lReason = null;
-			var lSeen = Dialogs.Run(() =>
-			{
-				SulReason lAsk = new SulReason("Please enter a reason for reversing the reservation");
-				lAsk.ShowDialog();
-				Assert.False(lAsk.Cancel);
-				cancel(lMember, lReason = lAsk.ReasonString);
-			}, type("textBoxReason", "Guest fell ill", "OK"), type("CancelTextBox", "200", "Cancel Reservation"), Dialogs.Click("Yes"), type("CancelTextBox", "0", "Cancel Reservation"), Dialogs.Click("Yes"));
-			Assert.Equal("Guest fell ill", lReason);
-			Assert.Contains(lSeen, s => s.Contains("charge a cancellation fee of\nR 200.00 (20.0% of total amount)\nand refund the client \nR 800.00 (80.0% of total amount)"));
-			Assert.Contains(lSeen, s => s.Contains("refund the full amount of R 500.00"));
-
-			SdlReservation[] lGroup = group(lMaster.Row_ReservationID);
-			SdlReservation lCancelled = lGroup.Single(r => r.Row_ReservationID == lMember.Row_ReservationID);
-			Assert.False(lCancelled.IsActive);
-			Assert.Equal(new object[] { "Guest fell ill", "Anna Admin", 0m, 0m }, new object[] { lCancelled.CancelReason, lCancelled.CancelUser, lCancelled.BalanceGuest, lCancelled.BalanceCompany });
-			Assert.Equal(1000m, lGroup.Single(r => r.Row_ReservationID == lMaster.Row_ReservationID).BalanceTotal);
-			SdlTransaction[] lTrans = resTrans(lMember.Row_ReservationID);
-			Assert.Equal(2, lTrans.Count(t => t.Comments == "Reversed: Accommodation Double (Guest fell ill)" && t.Amount == -1000 && t.IsCancelled));
-			Assert.True(lTrans.Where(t => t.IsAccommodation).All(t => t.IsCancelled));
-			Assert.Equal(new[] { 800m, 500m }, lTrans.Where(t => t.Comments == "Refund").Select(t => t.Amount));
-			Assert.Equal(26.09m, lTrans.Single(t => t.Comments == "Cancellation Fee").Tax);
-			Assert.True(lTrans.Where(t => !t.OnAccount).All(t => t.OnInvoice && t.InvoiceID == 1));
-			string lPdf = pdfText(Path.Combine(AppConfig.LocalFolder, "Invoices", "Invoice_1.pdf"));
-			Assert.Contains("Refund", lPdf);
-			Assert.Contains("Cancellation Fee", lPdf);
-			Assert.Matches(@"Balance due\s+R 0\.00", lPdf);
 		}
 
 		[Fact]

@@ -159,7 +159,7 @@ namespace ElteZo
                     string warningMsg = string.Empty;
 
                     SulWaitDiag waitKen = new SulWaitDiag("Changing Status", "Changing");
-                    int tmpInt = SdlDefault.AppConfig.LITE2WEB.ChangeReservationStatus(ref dataBuffer, selStatus, doIt, ref warningMsg, ref dataBufferWarnings);
+                    int tmpInt = SdlDefault.AppConfig.LITE2WEB.ChangeReservationStatus(ref dataBuffer, selStatus, doIt, out warningMsg, out dataBufferWarnings);
 
                     waitKen.kill();
 
@@ -223,7 +223,7 @@ namespace ElteZo
                             dataBuffer = stream.ToArray();
                             stream.Close();
 
-                            if (!SdlDefault.AppConfig.LITE2WEB.MakeActiveOut(ref dataBuffer, doIt, ref warningMsg))
+                            if (!SdlDefault.AppConfig.LITE2WEB.MakeActiveOut(ref dataBuffer, doIt, out warningMsg))
                             {
                                 if (!String.IsNullOrEmpty(warningMsg))
                                     MessageBox.Show(this, warningMsg, "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
