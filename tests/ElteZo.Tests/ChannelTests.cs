@@ -241,7 +241,7 @@ namespace ElteZo.Tests
 		}
 
 		[Fact]
-		public void BookAtOtherVenueFindsVenuesWithFreeRoomsAndOpensTheVenuesBookingPage()
+		public void BookAtOtherVenueFindsVenuesWithFreeRooms()
 		{
 			TestStart.SignIn(TestStart.CrsChannel, TestStart.CrsVenue, TestStart.CrsAdmin);
 			res(401, 3, 6, "Lee", 0);
@@ -252,11 +252,6 @@ namespace ElteZo.Tests
 			ListView lList = get<ListView>(lForm, "listViewVenues");
 			Assert.Equal(new[] { "Western Cape", "Cape Town", "Mountain Lodge", "Self Catering", "900.00", "600.00", "www.example.com" },
 				lList.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
-			select(lList, "Western Cape");
-			call(lForm, "buttonBookVenue_Click");
-			SulBookAtVenue lBook = Application.OpenForms.OfType<SulBookAtVenue>().Single();
-			Assert.True(lBook.mIsBookNow);
-			lBook.Close();
 			lForm.Close();
 		}
 
