@@ -36,6 +36,14 @@ namespace SPMS2CRS
         public string SpecialRequirements;
         public bool IsBlackListed;
 
+        // A new contact: its texts empty, its dates not given (the database's smallest date).
+        public SdlContact()
+        {
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+                if (field.FieldType == typeof(string)) field.SetValue(this, "");
+            BirthDate = AnniversaryDate = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
+        }
+
         public string getDisplayName()
         {
             string name = ((FirstName ?? "").Trim() + " " + (LastName ?? "").Trim()).Trim();

@@ -82,6 +82,16 @@ namespace SPMS2CRS
 
         public static event Action<int> SurveyResetRequested;
 
+        // A new reservation: active, made now, at a custom rate (-1) until a rate name is chosen, its texts empty.
+        public SdlReservation()
+        {
+            foreach (System.Reflection.FieldInfo field in GetType().GetFields())
+                if (field.FieldType == typeof(string)) field.SetValue(this, "");
+            IsActive = true;
+            CreatedOn = DateTime.Now;
+            RateNameID = -1;
+        }
+
         public static void ResetSurveyReservations(int pVenueID)
         {
             Action<int> handler = SurveyResetRequested;
