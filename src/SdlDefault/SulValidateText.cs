@@ -6,12 +6,12 @@ namespace SdlDefault
 	/// <summary>
 	///     Limits what may be typed into a text box: its length and the characters allowed.
 	/// </summary>
-	public class SulValidateText
+	public static class SulValidateText
 	{
 		public static Color BackcolorUserFields = Color.LightYellow;
 
 		/// <param name="pAllowed">comma separated characters and ranges such as a-z; an empty item is the comma itself</param>
-		public static void initialise(TextBox pBox, int pMaxLength, string pAllowed, bool pAllowEmpty)
+		public static void initialise(this TextBox pBox, int pMaxLength, string pAllowed, bool pAllowEmpty)
 		{
 			pBox.MaxLength = pMaxLength;
 			pBox.KeyPress += delegate(object sender, KeyPressEventArgs e)

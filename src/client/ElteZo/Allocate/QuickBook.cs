@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using SdlDefault;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using SuCRSReports;
 using SPMS2CRS;
 
 namespace ElteZo {
