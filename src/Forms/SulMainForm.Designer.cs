@@ -13,18 +13,30 @@ namespace ElteZo
 
 		private void InitializeComponent()
 		{
+			this.sulCalndrControl = new ElteZo.SulCalndrControl();
 			this.SuspendLayout();
+			// 
+			// sulCalndrControl
+			// 
+			this.sulCalndrControl.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.sulCalndrControl.Location = new System.Drawing.Point(0, 0);
+			this.sulCalndrControl.Name = "sulCalndrControl";
+			this.sulCalndrControl.Size = new System.Drawing.Size(1024, 700);
+			this.sulCalndrControl.TabIndex = 0;
 			// 
 			// SulMainForm
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1024, 700);
+			this.Controls.Add(this.sulCalndrControl);
 			this.Name = "SulMainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Lordalia";
 			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
 			this.ResumeLayout(false);
 		}
+
+		private ElteZo.SulCalndrControl sulCalndrControl;
 	}
 }

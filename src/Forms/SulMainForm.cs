@@ -14,6 +14,7 @@ namespace ElteZo
 				this.Text = "Lordalia Lite - " + SdlDefault.AppConfig.ActiveVenue.Name;
 			else
 				this.Text = "Lordalia - " + SdlDefault.AppConfig.ActiveChannel.CompanyInvoiceName;
+			sulCalndrControl.SuhCalndrActivate();
 		}
 	}
 }

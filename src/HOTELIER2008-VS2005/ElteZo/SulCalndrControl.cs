@@ -18,7 +18,6 @@ using System.Text;
 
 using System.Diagnostics;
 
-using SulReservationsManager2;
 
 using SPMS2CRS;
 using SdlDefault;
@@ -2941,7 +2940,7 @@ namespace ElteZo
 							bf.Serialize( ms, res );
 							data = ms.ToArray();
 							ms.Close();
-							if(SdlDefault.AppConfig.LITE2WEB.SaveReservation(data, SdlCache.ActiveUser.Held_UserID, out returnFolio))
+							if(SdlDefault.AppConfig.LITE2WEB.SaveReservation(data, SdlCache.ActiveUser.Held_UserID, ref returnFolio))
 							{
 								transArr = null;
 								ms = null;
@@ -3011,7 +3010,7 @@ namespace ElteZo
 			byte[] data = ms.ToArray();
 			ms.Close();
 			int invoiceNumber = -1;
-			if(SdlDefault.AppConfig.LITE2WEB.SaveInvoice(data, out invoiceNumber))
+			if(SdlDefault.AppConfig.LITE2WEB.SaveInvoice(data, ref invoiceNumber))
 			{
                 SulPDFApplication pdfApp = new SulPDFApplication(pRes, invoiceNumber);
 			}
