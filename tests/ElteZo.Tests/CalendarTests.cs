@@ -44,7 +44,7 @@ namespace ElteZo.Tests
 		static SdlReservation book(int pRoom, int pDay, int pNights, string pLast, int pReservationID = 0)
 		{
 			SdlReservation lRes = new SdlReservation { Row_ReservationID = -1, ReservationID = pReservationID, ChannelID = AppConfig.ChannelID, VenueID = AppConfig.ActiveVenueID, ProductID = pRoom, IsActive = true, Adults = 2,
-				DateArrival = Month.AddDays(pDay - 1), DateDeparture = Month.AddDays(pDay - 1 + pNights), BookedByName = "<Guest>", PayByName = "<Guest>", CRS_GroupID = -1, GroupName = "",
+				DateArrival = Month.AddDays(pDay - 1), DateDeparture = Month.AddDays(pDay - 1 + pNights), BookedByName = "<Guest>", PayByName = "<Guest>", CRS_GroupID = -1, GroupName = "", BookedByTell = "",
 				ProductTypeID = SdlCache.Rooms.Single(r => r.ProductID == pRoom).ProductTypeID, PricePerDaySharing = 450 };
 			lRes.ProductTypeName = SdlCache.GetRoomName(pRoom) + " - " + SdlCache.GetRoomTypeName(lRes.ProductTypeID);
 			if (pLast != null) lRes.addContact(new SdlContact { FirstName = "Ann", LastName = pLast, Row_ContactID = 100 + pRoom });
@@ -244,6 +244,12 @@ namespace ElteZo.Tests
 
 			point(lCal, 2, 20);
 			Assert.True(((MenuItem)field(lCal, "menuItemOpenGroup")).Visible && ((MenuItem)field(lCal, "menuItemRemoveFromGroup")).Visible);
+			menu(lCal, "menuItemOpenGroup", later(f =>
+			{
+				lSeen = ((System.Data.DataTable)field(f, "mDataTable")).Rows.Cast<System.Data.DataRow>().Select(r => r[0] + " " + r[5]).ToList();
+				f.Close();
+			}));
+			Assert.Equal(new[] { lSmith.Row_ReservationID + " Smith", lJones.Row_ReservationID + " Jones" }, lSeen);
 			Assert.Equal(new[] { "Lordalia: Cannot remove the master room." }, menu(lCal, "menuItemRemoveFromGroup"));
 			point(lCal, 1, 10);
 			Assert.Equal("Lordalia: Reservation removed from group.", menu(lCal, "menuItemRemoveFromGroup", Dialogs.Click("Yes"), Dialogs.Click("OK")).Last());

@@ -524,7 +524,7 @@ namespace ElteZo {
                     thisRes.PricePerDayChild2 = 0;
                     thisRes.PricePerDayChild3 = 0;
 
-                    foreach (SdhRate.RateValues value in this.mRate.mRateVals) {
+                    foreach (SdhRate.RateValues value in this.mRate.mRateVals ?? new SdhRate.RateValues[0]) {
                         if (value.mProductID != rv.ProductID) continue;
                         thisRes.RateNameID = value.mRateNameID;
                         switch (value.mRateType) {
@@ -603,7 +603,7 @@ namespace ElteZo {
                     ri.PricePerDayChild2 = 0;
                     ri.PricePerDayChild3 = 0;
 
-                    foreach (SdhRate.RateValues value in this.mRate.mRateVals) {
+                    foreach (SdhRate.RateValues value in this.mRate.mRateVals ?? new SdhRate.RateValues[0]) {
                         if (value.mProductTypeID != rv.ProductTypeID) continue;
                         ri.RateNameID = value.mRateNameID;
                         switch (value.mRateType) {
