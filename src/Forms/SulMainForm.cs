@@ -1,9 +1,15 @@
+using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
+using SdlDefault;
+using SPMS2CRS;
 
 namespace ElteZo
 {
 	/// <summary>
-	///     The main window: the ribbon on top, the booking calendar below.
+	///     The main window: the ribbon on top, the booking calendar below; opens the reservations the calendar and the
+	///     lists ask for, and shows them on the calendar as they are then stored.
 	/// </summary>
 	public partial class SulMainForm : Form
 	{
@@ -15,6 +21,51 @@ namespace ElteZo
 			else
 				this.Text = "Lordalia - " + SdlDefault.AppConfig.ActiveChannel.CompanyInvoiceName;
 			sulCalndrControl.SuhCalndrActivate();
+		}
+
+		/// <summary>While it is open, the window opens the reservations the calendar and the lists ask for.</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			SulCalndrControl.callerClickFunc += calendarClick;
+			SulCalndrControl.callerOpenResFunc += openReservation;
+			SulGroupForm.callerOpenResFunc += openReservation;
+			SulSynchronise.callerOpenResFunc += openReservation;
+			SulCancelledRes.callerOpenResFunc += openReservation;
+			SulTempBook.callerOpenResFunc += openReservation;
+		}
+
+		protected override void OnFormClosed(FormClosedEventArgs e)
+		{
+			SulCalndrControl.callerClickFunc -= calendarClick;
+			SulCalndrControl.callerOpenResFunc -= openReservation;
+			SulGroupForm.callerOpenResFunc -= openReservation;
+			SulSynchronise.callerOpenResFunc -= openReservation;
+			SulCancelledRes.callerOpenResFunc -= openReservation;
+			SulTempBook.callerOpenResFunc -= openReservation;
+			base.OnFormClosed(e);
+		}
+
+		/// <summary>A click on a calendar cell: a new reservation there, or the booking clicked.</summary>
+		private void calendarClick(SuhWhere pWhere)
+		{
+			showReservation(new SulReservationForm(pWhere));
+		}
+
+		private void openReservation(int pReservationID, bool pReserExist)
+		{
+			showReservation(new SulReservationForm(pReservationID, pReserExist));
+		}
+
+		/// <summary>Shows the reservation, then puts it (and its group's statuses) on the calendar as stored.</summary>
+		private void showReservation(SulReservationForm pForm)
+		{
+			pForm.ShowDialog(this);
+			byte[] lBuffer = null;
+			if (pForm.Reservation != null && pForm.Reservation.Row_ReservationID > 0 && AppConfig.LITE2WEB.LoadReservation(pForm.Reservation.Row_ReservationID, ref lBuffer))
+				sulCalndrControl.SulCalndr_UploadBooksDisplay((SdlReservation)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)));
+			if (pForm.GroupReservationStatuses != null && pForm.GroupReservationStatuses.Count > 0)
+				sulCalndrControl.SulCalndr_UploadBooksDisplay(pForm.GroupReservationStatuses);
 		}
 	}
 }

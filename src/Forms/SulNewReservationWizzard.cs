@@ -264,7 +264,6 @@ namespace ElteZo
 			lRes.Child2 = pInfo.Child2;
 			lRes.Child3 = pInfo.Child3;
 			lRes.ReservationStatusID = pInfo.ReservationStatusID;
-			lRes.IsActive = true;
 			lRes.BookedByName = pInfo.BookedByName;
 			lRes.PayByName = pInfo.PayByName;
 			lRes.RateNameID = pInfo.RateNameID;
@@ -275,10 +274,7 @@ namespace ElteZo
 			lRes.PricePerDayChild2 = pInfo.PricePerDayChild2;
 			lRes.PricePerDayChild3 = pInfo.PricePerDayChild3;
 			lRes.PricePerDayUnit = pInfo.PricePerDayUnit;
-			lRes.GroupName = lRes.BookedByContactPerson = lRes.BookedByTell = lRes.InternationalGroundHandler = lRes.Remarks = lRes.Referral = lRes.Voucher = lRes.MarketCode = lRes.WebResNumber = "";
-			lRes.CancelReason = lRes.CancelUser = lRes.Payment1Type = lRes.Payment2Type = lRes.ReservationText1 = lRes.ReservationText2 = lRes.ReservationText3 = lRes.ReservationText4 = "";
 			lRes.CreatedBy = SdlCache.ActiveUser.DisplayName;
-			lRes.CreatedOn = DateTime.Now;
 			lRes.addContact(mContact);
 			return lRes;
 		}

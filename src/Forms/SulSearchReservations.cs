@@ -87,6 +87,7 @@ namespace ElteZo
 				MessageBox.Show(this, "Could not change to required venue !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
+			new SulReservationForm(lRes.Row_ReservationID, false).ShowDialog(this);
 			search();
 		}
 

@@ -43,8 +43,8 @@ namespace ElteZo.Tests
 		/// <summary>A stay in the room from the day of Month for the nights given, for the guest, saved through the service.</summary>
 		static SdlReservation book(int pRoom, int pDay, int pNights, string pLast, int pReservationID = 0)
 		{
-			SdlReservation lRes = new SdlReservation { Row_ReservationID = -1, ReservationID = pReservationID, ChannelID = AppConfig.ChannelID, VenueID = AppConfig.ActiveVenueID, ProductID = pRoom, IsActive = true, Adults = 2,
-				DateArrival = Month.AddDays(pDay - 1), DateDeparture = Month.AddDays(pDay - 1 + pNights), BookedByName = "<Guest>", PayByName = "<Guest>", CRS_GroupID = -1, GroupName = "", BookedByTell = "",
+			SdlReservation lRes = new SdlReservation { Row_ReservationID = -1, ReservationID = pReservationID, ChannelID = AppConfig.ChannelID, VenueID = AppConfig.ActiveVenueID, ProductID = pRoom, Adults = 2,
+				DateArrival = Month.AddDays(pDay - 1), DateDeparture = Month.AddDays(pDay - 1 + pNights), BookedByName = "<Guest>", PayByName = "<Guest>", CRS_GroupID = -1,
 				ProductTypeID = SdlCache.Rooms.Single(r => r.ProductID == pRoom).ProductTypeID, PricePerDaySharing = 450 };
 			lRes.ProductTypeName = SdlCache.GetRoomName(pRoom) + " - " + SdlCache.GetRoomTypeName(lRes.ProductTypeID);
 			if (pLast != null) lRes.addContact(new SdlContact { FirstName = "Ann", LastName = pLast, Row_ContactID = 100 + pRoom });
@@ -76,6 +76,7 @@ namespace ElteZo.Tests
 		/// <summary>The main window as the program runs it, shown, its calendar loaded and centred on Month.</summary>
 		static SulCalndrControl calendar(out SulMainForm pMain)
 		{
+			foreach (SulMainForm lLeft in Application.OpenForms.OfType<SulMainForm>().ToList()) lLeft.Close();
 			pMain = new SulMainForm();
 			pMain.Show();
 			SulCalndrControl lCal = Dialogs.AllControls(pMain).OfType<SulCalndrControl>().Single();
@@ -348,7 +349,9 @@ namespace ElteZo.Tests
 
 			call(lCal, "FoliosButton_Click", null, EventArgs.Empty);
 			ListView lFolios = (ListView)field(lCal, "FolioListView");
-			Assert.Equal(new[] { lGreen.Row_ReservationID + " - Ann Green" }, lFolios.Items.Cast<ListViewItem>().Select(i => i.Text));
+			ListViewItem lItem = lFolios.Items.Cast<ListViewItem>().Single(i => i.Text == lGreen.Row_ReservationID + " - Ann Green");
+			List<string> lSeen = Dialogs.Run(() => lItem.Selected = true);
+			Assert.StartsWith("Reservation Details - Folio #" + lGreen.Row_ReservationID + " - Ann Green", lSeen.Single());
 			lMain.Close();
 		}
 
@@ -359,9 +362,9 @@ namespace ElteZo.Tests
 			SdlReservation lRes = book(2, 10, 2, "Smith");
 			SulMainForm lMain;
 			SulCalndrControl lCal = calendar(out lMain);
-			click(lCal, 1, 11);
+			Assert.StartsWith("Reservation Details - Folio #" + lRes.Row_ReservationID + " - Ann Smith", click(lCal, 1, 11).Single());
 			Assert.Equal(new object[] { 4, lRes.Row_ReservationID, "Room 2", 2, Month.AddDays(10) }, new object[] { (int)at(lCal).mRetval, at(lCal).mFolio, at(lCal).mRmName, at(lCal).mRmID, at(lCal).mDateArr });
-			click(lCal, 1, 12);
+			Assert.StartsWith("New Reservation", click(lCal, 1, 12).Single());
 			Assert.Equal(new object[] { 1, -1, "Room 2", Month.AddDays(11), Month.AddDays(12) }, new object[] { (int)at(lCal).mRetval, at(lCal).mFolio, at(lCal).mRmName, at(lCal).mDateArr, at(lCal).mDateDep });
 			call(lCal, "SulPanRight1Button_Click", null, EventArgs.Empty);
 			click(lCal, 1, 4);
@@ -372,7 +375,7 @@ namespace ElteZo.Tests
 			Assert.Equal(new object[] { "Room 3", Month.AddDays(10) }, new object[] { at(lCal).mRmName, at(lCal).mDateArr });
 			call(lCal, "SulZoomReturnButton_Click", null, EventArgs.Empty);
 			lCal.SulCalndr_ChangeView("Avail");
-			click(lCal, 0, 11);
+			Assert.StartsWith("Book a Room", click(lCal, 0, 11).Single());
 			Assert.Equal(new object[] { 6, "Room 1", "Double" }, new object[] { (int)at(lCal).mRetval, at(lCal).mRmName, at(lCal).mDesc });
 			lCal.SulCalndr_ChangeView("All");
 			clickAt(lCal, 100, 50 + 2 * 25 + 3);
@@ -394,6 +397,7 @@ namespace ElteZo.Tests
 			SulCalndrControl lCal = calendar(out lMain);
 			Assert.Empty(click(lCal, 1, 11));
 			Assert.Equal(new object[] { 4, lBlock.Row_ReservationID }, new object[] { (int)at(lCal).mRetval, at(lCal).mFolio });
+			Assert.StartsWith("Reservation Details - Folio #" + lVenues.Row_ReservationID, click(lCal, 2, 11).Single());
 			point(lCal, 0, 10);
 			Assert.Equal(new[] { true, false }, new[] { ((MenuItem)field(lCal, "menuItemMove")).Visible, ((MenuItem)field(lCal, "menuItemMove")).Enabled });
 			lMain.Close();
