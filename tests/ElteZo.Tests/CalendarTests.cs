@@ -256,12 +256,19 @@ namespace ElteZo.Tests
 			Assert.Equal("Lordalia: Reservation removed from group.", menu(lCal, "menuItemRemoveFromGroup", Dialogs.Click("Yes"), Dialogs.Click("OK")).Last());
 			Assert.Equal(-1, load(lJones.Row_ReservationID).CRS_GroupID);
 
+			AppConfig.LITE2WEB.SaveTransaction1(0, lCopy.Row_ReservationID, ser(new SdlTransaction { PaymentTypeID = 2, Amount = -300, Quantity = 1, Comments = "Credit Card" }));
 			point(lCal, 0, 10);
 			lSeen = menu(lCal, "menuItemCancel", Dialogs.Click("Yes"), later(f =>
 			{
 				Dialogs.AllControls(f).OfType<TextBox>().Single().Text = "Guest changed plans";
 				Dialogs.Click("OK")(f);
-			}));
+			}), later(f =>
+			{
+				Dialogs.AllControls(f).First(c => c.Name == "CancelTextBox").Text = "100";
+				Dialogs.Click("Cancel Reservation")(f);
+			}), Dialogs.Click("Yes"), Dialogs.Click("Yes"));
+			Assert.Equal(new[] { "Refund 200.00 1", "Cancellation Fee 100.00 1" }, trans(lCopy.Row_ReservationID).Where(t => !t.IsAccommodation && t.PaymentTypeID == 0).Select(t => t.Comments + " " + t.Amount.ToString("0.00") + " " + t.InvoiceID));
+			Assert.True(File.Exists(Path.Combine(AppConfig.LocalFolder, "Invoices", "Invoice_1.pdf")));
 			point(lCal, 0, 10);
 			Assert.Equal(new object[] { false, "Guest changed plans", -1 }, new object[] { load(lCopy.Row_ReservationID).IsActive, load(lCopy.Row_ReservationID).CancelReason, at(lCal).mFolio });
 			lMain.Close();
