@@ -182,7 +182,7 @@ namespace ElteZo
                 mem.Close();
             }
 
-            mQuote.IsWaitlist = isWaitlist;
+            if (pQuoteID < 0) mQuote.IsWaitlist = isWaitlist;
 
             if (mQuote.IsWaitlist)
             {
@@ -1228,7 +1228,7 @@ namespace ElteZo
                 {
                     mDataTable.Rows.Add(new Object[] {	mQuote.AccProducts[i].ProductID,
 														SdlCache.GetRoomName(mQuote.AccProducts[i].ProductID),
-														SdlCache.GetRoomTypeName(mQuote.AccProducts[i].ProductID),
+														SdlCache.GetRoomTypeName(Array.Find(SdlCache.Rooms, r => r.ProductID == mQuote.AccProducts[i].ProductID).ProductTypeID),
                                                         (int)mQuote.AccProducts[i].Adults,
                                                         (int)mQuote.AccProducts[i].Child1,
                                                         (int)mQuote.AccProducts[i].Child2,
@@ -1754,6 +1754,14 @@ namespace ElteZo
 
         private void GenerateTransButton_Click(object sender, System.EventArgs e)
         {
+            mem = new System.IO.MemoryStream();
+            binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+            binFormatter.Serialize(mem, mQuote);
+            dataBuffer = mem.ToArray();
+            mem.Close();
+
+            if (SdlDefault.AppConfig.LITE2WEB.SaveQuote(dataBuffer))
+                loadTrans();
         }
 
         private void packInvoiceDetails(string descrip, decimal amount, int tag, System.Drawing.Font font)
@@ -1821,6 +1829,36 @@ namespace ElteZo
 
         private void loadTrans()
         {
+            TranListView.BeginUpdate();
+            TranListView.Items.Clear();
+            mTrans = populateTransactionsList(new SdlQuoteTransaction(), mQuote.QuoteID);
+            mTrans.Sort((a, b) => a.ProductID != b.ProductID ? a.ProductID.CompareTo(b.ProductID) : a.DateEffective.CompareTo(b.DateEffective));
+            decimal lTotal = 0;
+            foreach (SdlQuoteTransaction lTran in mTrans)
+            {
+                lTotal += lTran.Amount;
+                if (SummaryRadioButton.Checked && TranListView.Items.Count > 0 && TranListView.Items[TranListView.Items.Count - 1].Text == SdlCache.GetRoomName(lTran.ProductID))
+                {
+                    ListViewItem lRoom = TranListView.Items[TranListView.Items.Count - 1];
+                    lRoom.SubItems[2].Text = (int.Parse(lRoom.SubItems[2].Text) + lTran.Quantity).ToString();
+                    lRoom.SubItems[4].Text = (decimal.Parse(lRoom.SubItems[4].Text) + lTran.Tax).ToString("0.00 ");
+                    lRoom.SubItems[5].Text = (decimal.Parse(lRoom.SubItems[5].Text) + lTran.Amount).ToString("0.00 ");
+                    continue;
+                }
+                ListViewItem lLvi = new ListViewItem(SdlCache.GetRoomName(lTran.ProductID));
+                lLvi.SubItems.Add(SummaryRadioButton.Checked ? "Accommodation" : lTran.Comments);
+                lLvi.SubItems.Add(lTran.Quantity.ToString());
+                lLvi.SubItems.Add(SummaryRadioButton.Checked ? "" : lTran.UnitPrice.ToString("0.00 "));
+                lLvi.SubItems.Add(lTran.Tax.ToString("0.00 "));
+                lLvi.SubItems.Add(lTran.Amount.ToString("0.00 "));
+                lLvi.SubItems.Add(SummaryRadioButton.Checked ? "" : getQuoteUserCreatedDisplayName(lTran.UserID));
+                lLvi.SubItems.Add(SummaryRadioButton.Checked ? "" : lTran.DateEffective.ToString("dd MMMM yyyy"));
+                lLvi.SubItems.Add("");
+                lLvi.Tag = SummaryRadioButton.Checked ? null : lTran;
+                TranListView.Items.Add(lLvi);
+            }
+            TotalDueTextBox.Text = lTotal.ToString("0.00 ");
+            TranListView.EndUpdate();
         }
         #endregion
         #region charge and expense
@@ -2088,6 +2126,7 @@ namespace ElteZo
                         int lReservationID = 0;
                         if (SdlDefault.AppConfig.LITE2WEB.SaveReservation(dataBuffer, SdlCache.ActiveUser.Held_UserID, ref lReservationID))
                         {
+                            lReser.Row_ReservationID = lReservationID;
                             reserInfo lReserReallyInfo = new reserInfo();
 
                             lReserReallyInfo.ProductID = lReser.ProductID;
@@ -2100,7 +2139,7 @@ namespace ElteZo
                                 if (mQuote.AccProducts.Count > 1)
                                 {
                                     lReser.GroupName = mQuote.GroupName.Trim() != "" ? mQuote.GroupName.Trim() : mContact.LastName;
-                                    lReser.GroupFolio = lReser.Row_ReservationID;
+                                    lReser.CRS_GroupID = lReser.GroupFolio = lReser.Row_ReservationID;
                                     mem = new System.IO.MemoryStream();
                                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                                     binFormatter.Serialize(mem, lReser);
@@ -2823,6 +2862,7 @@ namespace ElteZo
             List<SdlQuoteTransaction> transList = populateTransactionsList(lTran, mQuote.QuoteID);
 
             Cursor = Cursors.Default;
+            new SulWordApplication(lReservations[0], lReservations.ToArray(), transList.ToArray(), lReservations.Count > 1, false).ShowDialog(this);
         }
         #endregion
 

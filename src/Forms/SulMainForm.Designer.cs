@@ -14,6 +14,7 @@ namespace ElteZo
 		private void InitializeComponent()
 		{
 			this.sulCalndrControl = new ElteZo.SulCalndrControl();
+			this.sulRibbon = new ElteZo.SulRibbon();
 			this.SuspendLayout();
 			// 
 			// sulCalndrControl
@@ -22,7 +23,15 @@ namespace ElteZo
 			this.sulCalndrControl.Location = new System.Drawing.Point(0, 0);
 			this.sulCalndrControl.Name = "sulCalndrControl";
 			this.sulCalndrControl.Size = new System.Drawing.Size(1024, 700);
-			this.sulCalndrControl.TabIndex = 0;
+			this.sulCalndrControl.TabIndex = 1;
+			// 
+			// sulRibbon
+			// 
+			this.sulRibbon.Dock = System.Windows.Forms.DockStyle.Top;
+			this.sulRibbon.Location = new System.Drawing.Point(0, 0);
+			this.sulRibbon.Name = "sulRibbon";
+			this.sulRibbon.Size = new System.Drawing.Size(1024, 151);
+			this.sulRibbon.TabIndex = 0;
 			// 
 			// SulMainForm
 			// 
@@ -30,6 +39,7 @@ namespace ElteZo
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(1024, 700);
 			this.Controls.Add(this.sulCalndrControl);
+			this.Controls.Add(this.sulRibbon);
 			this.Name = "SulMainForm";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Lordalia";
@@ -38,5 +48,6 @@ namespace ElteZo
 		}
 
 		private ElteZo.SulCalndrControl sulCalndrControl;
+		private ElteZo.SulRibbon sulRibbon;
 	}
 }

@@ -9,7 +9,8 @@ namespace ElteZo
 {
 	/// <summary>
 	///     The main window: the ribbon on top, the booking calendar below; opens the reservations the calendar and the
-	///     lists ask for, and shows them on the calendar as they are then stored.
+	///     lists ask for, and shows them on the calendar as they are then stored; does what the ribbon asks of it (search,
+	///     the calendar's views and printing, logging off: the window closes and the program ends).
 	/// </summary>
 	public partial class SulMainForm : Form
 	{
@@ -33,6 +34,12 @@ namespace ElteZo
 			SulSynchronise.callerOpenResFunc += openReservation;
 			SulCancelledRes.callerOpenResFunc += openReservation;
 			SulTempBook.callerOpenResFunc += openReservation;
+			SulRibbon.OpenSearchResForm += openSearchReservations;
+			SulRibbon.OpenSearchContactForm += openSearchContact;
+			SulRibbon.callerChangeView += changeView;
+			SulRibbon.callerchangeview += changeView;
+			SulRibbon.printCalander += sulCalndrControl.SulCalndr_PrintScreen;
+			SulRibbon.callerclickFunctionLogOff += Close;
 		}
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
@@ -43,7 +50,29 @@ namespace ElteZo
 			SulSynchronise.callerOpenResFunc -= openReservation;
 			SulCancelledRes.callerOpenResFunc -= openReservation;
 			SulTempBook.callerOpenResFunc -= openReservation;
+			SulRibbon.OpenSearchResForm -= openSearchReservations;
+			SulRibbon.OpenSearchContactForm -= openSearchContact;
+			SulRibbon.callerChangeView -= changeView;
+			SulRibbon.callerchangeview -= changeView;
+			SulRibbon.printCalander -= sulCalndrControl.SulCalndr_PrintScreen;
+			SulRibbon.callerclickFunctionLogOff -= Close;
 			base.OnFormClosed(e);
+		}
+
+		private void openSearchReservations()
+		{
+			new SulSearchReservations(false).ShowDialog(this);
+		}
+
+		private void openSearchContact()
+		{
+			new SulSearchContactForm().ShowDialog(this);
+		}
+
+		/// <summary>The ribbon's views: "Norm" the calendar's normal view of all reservations, "Prov" its availability view.</summary>
+		private void changeView(string pTag)
+		{
+			sulCalndrControl.SulCalndr_ChangeView(pTag == "Prov" ? "Avail" : "All");
 		}
 
 		/// <summary>A click on a calendar cell: a new reservation there, or the booking clicked.</summary>

@@ -2,15 +2,15 @@ using System;
 
 namespace SPMS2CRS
 {
-    // A guest or contact person.
+    // A guest or contact person (SuhQuote data-binds its names, numbers and e-mail).
     [Serializable]
     public class SdlContact
     {
         public int ContactID;
         public int Row_ContactID;
         public string Title;
-        public string FirstName;
-        public string LastName;
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
         public string IdentityNumber;
         public string Nationality;
         public DateTime BirthDate;
@@ -21,10 +21,10 @@ namespace SPMS2CRS
         public string AddressProvince;
         public string AddressCountry;
         public string TellHome;
-        public string TellWork;
-        public string Cell;
-        public string FaxHome;
-        public string Email;
+        public string TellWork { get; set; }
+        public string Cell { get; set; }
+        public string FaxHome { get; set; }
+        public string Email { get; set; }
         public string CarReg;
         public string UserText1;
         public string UserText2;
@@ -41,6 +41,7 @@ namespace SPMS2CRS
         {
             foreach (System.Reflection.FieldInfo field in GetType().GetFields())
                 if (field.FieldType == typeof(string)) field.SetValue(this, "");
+            FirstName = LastName = TellWork = Cell = FaxHome = Email = "";
             BirthDate = AnniversaryDate = System.Data.SqlTypes.SqlDateTime.MinValue.Value;
         }
 

@@ -39,11 +39,17 @@ namespace Lite2Web
 			return mStore.Reservations.FindAll(r => r.CRS_GroupID == pGroupID).ConvertAll(r => r.Row_ReservationID);
 		}
 
-		/// <summary>Stores a new or changed reservation; refuses one another user holds (the saver known while his synchronisation is off), or an active one whose room is taken.</summary>
+		/// <summary>Stores a new or changed reservation (one given no venue or room name is at its room's; its guests given by number only are the stored contacts); refuses one another user holds (the saver known while his synchronisation is off), or an active one whose room is taken.</summary>
 		public bool SaveReservation(byte[] pBuffer, int pHeldUserID, ref int pReservationID)
 		{
 			SdlReservation lRes = receive<SdlReservation>(pBuffer);
 			if (pHeldUserID > 0 && mStore.Holds.Exists(h => h.ReservationID == lRes.Row_ReservationID && h.UserID != pHeldUserID)) return false;
+			SdlRoom lRoom = mStore.Rooms.Find(r => r.ProductID == lRes.ProductID);
+			if (lRes.VenueID <= 0 && lRoom != null) lRes.VenueID = lRoom.VenueID;
+			if (lRes.ProductTypeName == "" && lRoom != null) lRes.ProductTypeName = lRoom.ProductName + " - " + mStore.RoomTypes.Find(t => t.ProductTypeID == lRoom.ProductTypeID)?.ProductTypeName;
+			for (int i = 0; lRes.Contacts != null && i < lRes.Contacts.Length; i++)
+				if (lRes.Contacts[i].LastName == "" && mStore.Contacts.Exists(c => c.Row_ContactID == lRes.Contacts[i].Row_ContactID))
+					lRes.Contacts[i] = copy(mStore.Contacts.Find(c => c.Row_ContactID == lRes.Contacts[i].Row_ContactID));
 			if (lRes.IsActive && lRes.ProductID > 0 && roomTaken(lRes)) return false;
 			int lIndex = mStore.Reservations.FindIndex(r => r.Row_ReservationID == lRes.Row_ReservationID);
 			if (lIndex >= 0)

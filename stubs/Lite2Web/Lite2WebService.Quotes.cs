@@ -114,7 +114,12 @@ namespace Lite2Web
 		public bool GetQuoteTransactions(ref byte[] pBuffer, int pQuoteID)
 		{
 			List<SdlQuoteTransaction> lTrans = mStore.QuoteTransactions.FindAll(t => t.Row_ReservationID == pQuoteID && pQuoteID > 0)
-				.ConvertAll(t => new SdlQuoteTransaction { TransactionID = t.TransactionID, ProductID = t.ProductID, LevyTotal = t.LevyTotal });
+				.ConvertAll(t =>
+				{
+					SdlQuoteTransaction lTran = new SdlQuoteTransaction();
+					foreach (System.Reflection.FieldInfo lField in typeof(SdlTransaction).GetFields()) lField.SetValue(lTran, lField.GetValue(t));
+					return lTran;
+				});
 			return send(lTrans.Count > 0 ? lTrans : null, ref pBuffer);
 		}
 

@@ -59,6 +59,98 @@ namespace ElteZo.Tests
 			return (T)Dialogs.AllControls(pForm).First(c => c.Name == pName);
 		}
 
+		static void rates()
+		{
+			SdhRate.RateValues lDouble = new SdhRate.RateValues { mRateNameID = 1, mVenueID = 1, mProductTypeID = 1, mRateType = SdhRate.RateType.OccupancyBased, mMonth = 3, mYear = 2027 };
+			SdhRate.RateValues lFamily = new SdhRate.RateValues { mRateNameID = 1, mVenueID = 1, mProductTypeID = 2, mRateType = SdhRate.RateType.PerUnit, mMonth = 3, mYear = 2027 };
+			for (int d = 0; d < 31; d++)
+			{
+				lDouble.mSingle[d] = 800;
+				lDouble.mSharing[d] = d == 10 ? 600 : 500;
+				lFamily.mUnit[d] = 1500;
+			}
+			Assert.True(AppConfig.LITE2WEB.UploadMonthRates(ser(new SdhRate { mRateVals = new[] { lDouble, lFamily } })));
+		}
+
+		static void invoke(object pForm, string pMethod, params object[] pArgs)
+		{
+			pForm.GetType().GetMethod(pMethod, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, pArgs.Select(a => a.GetType()).ToArray(), null).Invoke(pForm, pArgs);
+		}
+
+		[Fact]
+		public void AQuoteForTwoRoomsIsSavedListedReopenedAndReservedIntoAGroup()
+		{
+			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
+			rates();
+			SuhQuotes lList = new SuhQuotes(false);
+			string lListed = null, lReopened = null, lRefused = null;
+			Func<Form, string> rows = f => string.Join(";", control<ListView>(f, "listViewQuotes").Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(6).Select(c => c.Text))));
+			List<string> lSeen = Dialogs.Run(() => lList.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate
+			{
+				Dialogs.Click("New")(f);
+				lListed = rows(f);
+				control<ListView>(f, "listViewQuotes").Items[0].Selected = true;
+				Dialogs.Click("Open")(f);
+				control<ListView>(f, "listViewQuotes").Items[0].Selected = true;
+				Dialogs.Click("Open")(f);
+				Dialogs.Click("Close")(f);
+			}), q => q.BeginInvoke((MethodInvoker)delegate
+			{
+				Dialogs.Click("OK")(q);
+				lRefused = q.Visible + " " + control<TabControl>(q, "QuoteTabControl").SelectedTab.Name;
+				control<TextBox>(q, "FirstNameTextbox").Text = "John";
+				control<TextBox>(q, "LastNameTextbox").Text = "Walker";
+				control<DateTimePicker>(q, "ArrivalDateTimePicker").Value = Arrive;
+				control<DateTimePicker>(q, "DepartureDateTimePicker").Value = Arrive.AddDays(2);
+				invoke(q, "ArrivalDateTimePicker_CloseUp", q, EventArgs.Empty);
+				q.ValidateChildren();
+				control<TabControl>(q, "QuoteTabControl").SelectedIndex = 1;
+				ListView lRooms = control<ListView>(q, "AccomProductsListView");
+				lRooms.Items[0].Checked = true;
+				lRooms.Items[2].Checked = true;
+				control<TextBox>(q, "GroupNameTextBox").Text = "Walker Family";
+				q.ValidateChildren();
+				control<TabControl>(q, "QuoteTabControl").SelectedIndex = 2;
+				System.Data.DataTable lPax = (System.Data.DataTable)q.GetType().GetField("mDataTable", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(q);
+				lPax.Rows[0][3] = 2;
+				lPax.Rows[1][3] = 4;
+				invoke(q, "PaxDataGrid_MouseLeave", q, EventArgs.Empty);
+				control<TabControl>(q, "QuoteTabControl").SelectedIndex = 3;
+				Dialogs.Click("OK")(q);
+			}), m => m.Close(), q => q.BeginInvoke((MethodInvoker)delegate
+			{
+				control<TabControl>(q, "QuoteTabControl").SelectedIndex = 3;
+				lReopened = control<TextBox>(q, "LastNameTextbox").Text + " " + control<ListView>(q, "AccomProductsListView").CheckedItems.Count + " " + control<TextBox>(q, "TotalDueTextBox").Text.Trim() + " "
+					+ string.Join(",", control<ListView>(q, "TranListView").Items.Cast<ListViewItem>().Select(i => i.Text + ":" + i.SubItems[2].Text));
+				Dialogs.Click("Cancel")(q);
+			}), q => q.BeginInvoke((MethodInvoker)delegate
+			{
+				book(1, 1, 1);
+				Dialogs.Click("Reserve")(q);
+			}), c => c.BeginInvoke((MethodInvoker)delegate
+			{
+				control<ListView>(c, "listViewRooms").Items[0].Selected = true;
+				Dialogs.Click("Use Room")(c);
+			}));
+			Assert.Equal("True GuestTabPage", lRefused);
+			Assert.Contains(lSeen, s => s.Contains("Please enter the Last Name !"));
+			Assert.Equal("1,John Walker,Walker Family,10 Mar 2027,12 Mar 2027,2", lListed);
+			Assert.Equal("Walker 2 5200.00 Room 1:2,Room 3:2", lReopened);
+			Assert.Contains(lSeen, s => s.StartsWith("Reservation Details - Folio #"));
+			byte[] lBuffer = null;
+			Assert.False(AppConfig.LITE2WEB.LoadQuote(1, ref lBuffer));
+			Assert.True(AppConfig.LITE2WEB.LoadGroup(2, ref lBuffer));
+			Assert.Equal(new[] { "2 2 Walker 1", "3 4 Walker 1" }, des<SdlReservation[]>(lBuffer).Select(r => r.ProductID + " " + r.Adults + " " + r.Contacts[0].LastName + " " + r.VenueID));
+		}
+
+		[Fact]
+		public void AReopenedWaitlistEntryStaysOnTheWaitlist()
+		{
+			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
+			Assert.True(AppConfig.LITE2WEB.SaveQuote(ser(new SdhQuote(-1) { VenueID = 1, IsWaitlist = true })));
+			Assert.Equal("Waitlist - 1", new SuhQuote(1).Text);
+		}
+
 		[Fact]
 		public void TheCustomRateFormOffersTheRatesOfTheQuotesGuestsAndKeepsWhatIsTyped()
 		{

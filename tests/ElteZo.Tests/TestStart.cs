@@ -18,6 +18,8 @@ namespace ElteZo.Tests
 		{
 			foreach (FieldInfo lField in typeof(SdlCache).GetFields(BindingFlags.Static | BindingFlags.NonPublic))
 				lField.SetValue(null, null);
+			foreach (FieldInfo lCommand in typeof(ApplicationCommands).GetFields()) // each ribbon adds its handlers to the static commands
+				typeof(Elegant.Ui.Command).GetField("Executed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lCommand.GetValue(null), null);
 			NameValueCollection lSettings = new NameValueCollection();
 			lSettings["Channel"] = pChannel.ToString();
 			lSettings["Venue"] = pVenue.ToString();
