@@ -231,15 +231,7 @@ namespace ElteZo.Tests
 		public void AQuoteChargesItsRoomsANightEachAtItsRateAndKeepsTheChargesInLineWithItsRoomsAndStay()
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
-			SdhRate.RateValues lDouble = new SdhRate.RateValues { mRateNameID = 1, mVenueID = 1, mProductTypeID = 1, mRateType = SdhRate.RateType.OccupancyBased, mMonth = 3, mYear = 2027 };
-			SdhRate.RateValues lFamily = new SdhRate.RateValues { mRateNameID = 1, mVenueID = 1, mProductTypeID = 2, mRateType = SdhRate.RateType.PerUnit, mMonth = 3, mYear = 2027 };
-			for (int d = 0; d < 31; d++)
-			{
-				lDouble.mSingle[d] = 800;
-				lDouble.mSharing[d] = d == 10 ? 600 : 500;
-				lFamily.mUnit[d] = 1500;
-			}
-			Assert.True(AppConfig.LITE2WEB.UploadMonthRates(ser(new SdhRate { mRateVals = new[] { lDouble, lFamily } })));
+			rates();
 			byte[] lBuffer = null;
 			Assert.True(AppConfig.LITE2WEB.LoadQuote(-1, ref lBuffer));
 			SdhQuote lQuote = des<SdhQuote>(lBuffer);
