@@ -213,6 +213,7 @@ namespace ElteZo
                 mRes.DateDeparture = calVals.mDateDep;
                 mRes.Row_ReservationID = calVals.mFolio;
                 mRes.ProductTypeName = calVals.mRmName + " - " + calVals.mRmDesc;
+                mRes.DepositPerc = SdlCache.ConfirmationDepositPercentage;
                 if (calVals.mContactID > 0)
                 {
                     Cursor = Cursors.WaitCursor;

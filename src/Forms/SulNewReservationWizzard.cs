@@ -275,6 +275,7 @@ namespace ElteZo
 			lRes.PricePerDayChild3 = pInfo.PricePerDayChild3;
 			lRes.PricePerDayUnit = pInfo.PricePerDayUnit;
 			lRes.CreatedBy = SdlCache.ActiveUser.DisplayName;
+			lRes.DepositPerc = SdlCache.ConfirmationDepositPercentage;
 			lRes.addContact(mContact);
 			return lRes;
 		}

@@ -341,7 +341,7 @@ namespace ElteZo
                 // Update the Reservation
 				mRes.ProductID = (int)listViewAvailableRooms.CheckedItems[0].Tag;
 				mRes.ProductTypeID = targetRoomTypeID;
-				mRes.ProductTypeName = SdlCache.GetRoomName(mRes.ProductID) + " - " + SdlCache.GetRoomTypeName(mRes.ProductTypeID);
+				mRes.ProductTypeName = listViewAvailableRooms.CheckedItems[0].Text; // the room and its type at the venue chosen
 				mRes.DateArrival = mArrival;
 				mRes.DateDeparture = mArrival.AddDays(mNights);
 				mRes.WebUpdated = false;

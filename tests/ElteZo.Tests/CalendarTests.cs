@@ -145,7 +145,7 @@ namespace ElteZo.Tests
 			int lFirst = at(lCal).mFolio;
 			Assert.Contains("Lordalia: Reservations saved, folios " + lFirst + ", " + lSecond + ".", lSeen);
 			SdlReservation lMaster = load(lFirst), lMember = load(lSecond);
-			Assert.Equal(new object[] { "Room 2 - Double", lFirst, "Brown", "Bea Brown", 450m, 1800m }, new object[] { lMaster.ProductTypeName, lMaster.CRS_GroupID, lMaster.GroupName, lMaster.GetMainContact().getDisplayName(), lMaster.PricePerDaySharing, lMaster.BalanceTotal });
+			Assert.Equal(new object[] { "Room 2 - Double", lFirst, "Brown", "Bea Brown", 450m, 1800m, 50f }, new object[] { lMaster.ProductTypeName, lMaster.CRS_GroupID, lMaster.GroupName, lMaster.GetMainContact().getDisplayName(), lMaster.PricePerDaySharing, lMaster.BalanceTotal, lMaster.DepositPerc });
 			Assert.Equal(new object[] { "Room 3 - Family", lFirst, Month.AddDays(9), Month.AddDays(11) }, new object[] { lMember.ProductTypeName, lMember.CRS_GroupID, lMember.DateArrival, lMember.DateDeparture });
 			lMain.Close();
 		}
@@ -272,6 +272,21 @@ namespace ElteZo.Tests
 			point(lCal, 0, 10);
 			Assert.Equal(new object[] { false, "Guest changed plans", -1 }, new object[] { load(lCopy.Row_ReservationID).IsActive, load(lCopy.Row_ReservationID).CancelReason, at(lCal).mFolio });
 			lMain.Close();
+
+			TestStart.SignIn(TestStart.CrsChannel, 3, TestStart.CrsAdmin); // CRS: moved to a room at the other venue
+			SdlReservation lCamper = book(6, 10, 2, "Camper");
+			lCal = calendar(out lMain);
+			point(lCal, 0, 10);
+			lSeen = menu(lCal, "menuItem1", later(f =>
+			{
+				ComboBox lVenues = (ComboBox)field(f, "comboBoxVenues");
+				lVenues.SelectedItem = lVenues.Items.Cast<AppConfig.ComboBoxItem>().Single(i => i.ID == 2);
+				((ListView)field(f, "listViewAvailableRooms")).Items.Cast<ListViewItem>().Single(i => i.Text == "Chalet B - Chalet").Checked = true;
+				Dialogs.Click("Move")(f);
+			}), Dialogs.Click("No"), Dialogs.Click("OK"));
+			SdlReservation lMoved = load(lCamper.Row_ReservationID + 1);
+			Assert.Equal(new object[] { false, "Chalet B - Chalet", 2, "Camper" }, new object[] { load(lCamper.Row_ReservationID).IsActive, lMoved.ProductTypeName, lMoved.VenueID, lMoved.GetMainContact().LastName });
+			lMain.Close();
 		}
 
 		[Fact]
@@ -288,8 +303,7 @@ namespace ElteZo.Tests
 			SdlCache.SetActiveVenue(2);
 			SulMainForm lMain;
 			SulCalndrControl lCal = calendar(out lMain);
-			SulSearchReservations lSearch = new SulSearchReservations(false);
-			lSearch.Show();
+			SulSearchReservations lSearch = null;
 			Func<string, string, int, int, string[]> find = (pName, pFolio, pFrom, pTo) =>
 			{
 				((TextBox)field(lSearch, "textBoxName")).Text = pName;
@@ -300,18 +314,28 @@ namespace ElteZo.Tests
 				return ((ListView)field(lSearch, "listViewRes")).Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(u => u.Text))).ToArray();
 			};
 			string lDates = " " + Month.AddDays(11).ToString("dd/MM/yyyy") + " " + Month.AddDays(14).ToString("dd/MM/yyyy") + " Provisional";
-			Assert.Equal(new[] { lSmith.Row_ReservationID + " Mountain Lodge Ann Smith Chalet A - Chalet " + Month.AddDays(9).ToString("dd/MM/yyyy") + " " + Month.AddDays(11).ToString("dd/MM/yyyy") + " Provisional",
-				lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("SMITH", "", 1, 28));
-			Assert.Equal(new[] { lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("smith", "", 13, 28));
-			Assert.Equal(new[] { lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("", lSmithers.Row_ReservationID.ToString(), 25, 28));
-			Assert.Empty(find("Jones", "", 1, 28));
-			find("Smithers", "", 1, 28);
-			((ListView)field(lSearch, "listViewRes")).Items[0].Selected = true;
-			Dialogs.Run(() => call(lSearch, "buttonOpen_Click", null, EventArgs.Empty));
-			Assert.Equal(3, AppConfig.ActiveVenueID);
-			click(lCal, 0, 13);
-			Assert.Equal(new object[] { "Tent 1", lSmithers.Row_ReservationID }, new object[] { at(lCal).mRmName, at(lCal).mFolio });
-			lSearch.Close();
+			Exception lFailed = null;
+			Dialogs.Run(() => call(lMain, "openSearchReservations"), later(f => // as the ribbon's Search opens it: modal over the main window
+			{
+				try
+				{
+					lSearch = (SulSearchReservations)f;
+					Assert.Equal(new[] { lSmith.Row_ReservationID + " Mountain Lodge Ann Smith Chalet A - Chalet " + Month.AddDays(9).ToString("dd/MM/yyyy") + " " + Month.AddDays(11).ToString("dd/MM/yyyy") + " Provisional",
+						lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("SMITH", "", 1, 28));
+					Assert.Equal(new[] { lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("smith", "", 13, 28));
+					Assert.Equal(new[] { lSmithers.Row_ReservationID + " River Camp Ann Smithers Tent 1 - Tent" + lDates }, find("", lSmithers.Row_ReservationID.ToString(), 25, 28));
+					Assert.Empty(find("Jones", "", 1, 28));
+					find("Smithers", "", 1, 28);
+					((ListView)field(lSearch, "listViewRes")).Items[0].Selected = true;
+					Dialogs.Run(() => call(lSearch, "buttonOpen_Click", null, EventArgs.Empty));
+					Assert.Equal(3, AppConfig.ActiveVenueID);
+					click(lCal, 0, 13);
+					Assert.Equal(new object[] { "Tent 1", lSmithers.Row_ReservationID }, new object[] { at(lCal).mRmName, at(lCal).mFolio });
+				}
+				catch (Exception e) { lFailed = e; }
+				f.Close();
+			}));
+			if (lFailed != null) throw lFailed;
 			lSearch = new SulSearchReservations(true);
 			lSearch.Show();
 			Assert.Equal(new[] { lJones.Row_ReservationID + " Mountain Lodge Ann Jones Chalet B - Chalet " + Month.AddDays(2).ToString("dd/MM/yyyy") + " " + Month.AddDays(3).ToString("dd/MM/yyyy") + " Flight cancelled" }, find("", "", 1, 28));

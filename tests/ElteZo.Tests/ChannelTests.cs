@@ -169,8 +169,8 @@ namespace ElteZo.Tests
 		{
 			int lRefreshed = 0;
 			SulAllocForm.RefreshFunc lRefresh = () => ++lRefreshed > 0;
-			SulAllocForm.callerRefreshFunc += lRefresh;
 			SulAllocForm lForm = openAllocations(TestStart.CrsChannel, TestStart.CrsVenue, TestStart.CrsAdmin);
+			SulAllocForm.callerRefreshFunc += lRefresh;
 			get<TextBox>(lForm, "textBoxComment").Text = "Conference";
 			allocate(lForm, "Chalet B", "Acme Tours");
 			ListView lCurrent = get<ListView>(lForm, "CurAlloclistView");

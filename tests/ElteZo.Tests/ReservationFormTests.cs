@@ -122,7 +122,7 @@ namespace ElteZo.Tests
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
 			SulReservationForm lForm = cell(1, 2);
-			Assert.Equal(new[] { "New Reservation", "Room 1 - Double", "2", "<Guest>", "Standard Rate" }, new[] { lForm.Text, text(lForm, "textBoxRoom"), text(lForm, "textBoxNights"), text(lForm, "textBoxBookedBy"), text(lForm, "comboBoxRate") });
+			Assert.Equal(new[] { "New Reservation", "Room 1 - Double", "2", "<Guest>", "Standard Rate", "50.0" }, new[] { lForm.Text, text(lForm, "textBoxRoom"), text(lForm, "textBoxNights"), text(lForm, "textBoxBookedBy"), text(lForm, "comboBoxRate"), text(lForm, "textBoxDepositPerc") });
 			Assert.Equal(new[] { "Semper: Please enter number of adults or children for the reservation" }, Dialogs.Run(() => click(lForm, "buttonSave")));
 			ctl<TextBox>(lForm, "textBoxAdults").Text = "2";
 			Assert.Equal(new[] { "Semper: Please enter a contact for the reservation", "Contact" }, Dialogs.Run(() => click(lForm, "buttonSave")).Select(s => s.Split(':')[0] == "Contact" ? "Contact" : s));
@@ -230,6 +230,11 @@ namespace ElteZo.Tests
 			Assert.Equal("Invoice Acme Tours", text(lForm, "buttonInvoiceTrans"));
 			Dialogs.Run(() => click(lForm, "buttonAddPayment"), fill("OK", "comboBoxType", "Direct Deposit", "textBoxAmount", "300"));
 			Assert.Equal(new[] { "1400.00", "-300.00" }, new[] { text(lForm, "textBoxGuestBalance"), text(lForm, "textBoxAccountBalance") });
+			ctl<TextBox>(lForm, "textBoxDepositPerc").Text = "75";
+			click(lForm, "buttonCalculateDeposit");
+			Assert.Equal("500.00", text(lForm, "textBoxDepositDue"));
+			Dialogs.Run(() => click(lForm, "buttonWriteoffBalance"), Dialogs.Click("Yes"));
+			Assert.Equal("Write Off Debit 300.00", rows(lForm).Last());
 			MemoryStream lStream = new MemoryStream();
 			new BinaryFormatter().Serialize(lStream, new SdlTransaction { Amount = 240, ExpenseTypeID = 2, OnAccount = true, Comments = "Commission 10%" });
 			Assert.True(AppConfig.LITE2WEB.SaveTransaction1(15, lID, lStream.ToArray()));
@@ -238,12 +243,7 @@ namespace ElteZo.Tests
 			lForm = open(lID);
 			Dialogs.Run(() => click(lForm, "buttonPayComms"));
 			select(lForm, "listViewAccounts", 1);
-			Assert.Equal(new[] { "Direct Deposit -300.00", "Commission 10% 240.00", "Commissions Paid -240.00" }, rows(lForm));
-			ctl<TextBox>(lForm, "textBoxDepositPerc").Text = "75";
-			click(lForm, "buttonCalculateDeposit");
-			Assert.Equal("500.00", text(lForm, "textBoxDepositDue"));
-			Dialogs.Run(() => click(lForm, "buttonWriteoffBalance"), Dialogs.Click("Yes"));
-			Assert.Equal("Write Off Debit 300.00", rows(lForm).Last());
+			Assert.Equal(new[] { "Direct Deposit -300.00", "Write Off Debit 300.00", "Commission 10% 240.00", "Commissions Paid -240.00" }, rows(lForm));
 			select(lForm, "listViewAccounts", 0);
 			Dialogs.Run(() => click(lForm, "buttonAddPayment"), fill("OK", "textBoxAmount", "1400"));
 			Assert.Equal(new[] { "0.00", "0.00" }, new[] { text(lForm, "textBoxGuestBalance"), text(lForm, "textBoxAccountBalance") });

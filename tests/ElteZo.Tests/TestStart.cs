@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using ElteZo;
 using Xunit;
@@ -20,6 +21,9 @@ namespace ElteZo.Tests
 				lField.SetValue(null, null);
 			foreach (FieldInfo lCommand in typeof(ApplicationCommands).GetFields()) // each ribbon adds its handlers to the static commands
 				typeof(Elegant.Ui.Command).GetField("Executed", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lCommand.GetValue(null), null);
+			foreach (Type lType in new[] { typeof(SulSearchReservations), typeof(SulAllocForm), typeof(SulNewReservationWizzard), typeof(SulMoveReservationForm), typeof(SulGroupForm) }) // each calendar adds its handlers to their static events
+				foreach (FieldInfo lEvent in lType.GetFields(BindingFlags.Static | BindingFlags.NonPublic).Where(f => typeof(Delegate).IsAssignableFrom(f.FieldType)))
+					lEvent.SetValue(null, null);
 			NameValueCollection lSettings = new NameValueCollection();
 			lSettings["Channel"] = pChannel.ToString();
 			lSettings["Venue"] = pVenue.ToString();

@@ -2544,7 +2544,7 @@ namespace ElteZo
 				mVenueChanged = true;
 			}
 
-			ZoomNowButton.PerformClick();
+			ZoomNowButton_Click(ZoomNowButton, EventArgs.Empty); // PerformClick does nothing while a dialog disables the window
 		}
         private void ReserStatus()
         {

@@ -624,6 +624,7 @@ namespace ElteZo
 
             mRes.BalanceGuest = guestbal;
             mRes.BalanceCompany = compbal;
+            mRes.BalanceTotal = guestbal + compbal;
 
             textBoxGuestBalance.Text = mRes.BalanceGuest.ToString("0.00");
             textBoxAccountBalance.Text = mRes.BalanceCompany.ToString("0.00");
