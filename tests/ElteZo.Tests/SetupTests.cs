@@ -137,14 +137,17 @@ namespace ElteZo.Tests
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
 			SulSetupForm lForm = new SulSetupForm();
 			OpenFileDialog lDialog = (OpenFileDialog)typeof(SulSetupForm).GetField("OpenFileDialog", Private).GetValue(lForm);
-			lDialog.FileName = Xlsx(new object[] { "Mary", "Smith", 821234567, "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd", "", "Sea Point", "Cape Town", "8005" },
-				new object[] { "", "", "", "" }, new object[] { "John", "Doe" });
+			lDialog.FileName = Xlsx(new object[] { "Mary", "Smith", 821234567, "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd", "", "Sea Point", "Cape Town", "8005", "15/06/2027", "17/06/2027", "Room 1" },
+				new object[] { "", "", "", "" }, new object[] { "John", "Doe" }, new object[] { "Sipho", "Dlamini", "", "", "", "", "", "", "", "", "", "", "2027/06/20", "22/06/2027", "Room 2" });
 			lDialog.Tag = "ImportContacts";
 			Assert.Equal(new[] { "Lordalia: Import Completed" }, Dialogs.Run(() => Call(lForm, "OpenFileDialog_FileOk", new CancelEventArgs())));
 			SdlContact lMary = Stored<SdlContact>("Contacts")[0];
 			Assert.Equal(new[] { "Mary", "Smith", "821234567", "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd\nSea Point\nCape Town\n8005" },
 				new[] { lMary.FirstName, lMary.LastName, lMary.Cell, lMary.TellHome, lMary.FaxHome, lMary.TellWork, lMary.Email, lMary.Address.Replace("\r", "") });
-			Assert.Equal(new[] { "Smith", "Doe" }, Stored<SdlContact>("Contacts").Select(c => c.LastName).ToArray());
+			Assert.Equal(new[] { "Smith", "Doe", "Dlamini" }, Stored<SdlContact>("Contacts").Select(c => c.LastName).ToArray());
+			SdlReservation lStay = Stored<SdlReservation>("Reservations").Single();
+			Assert.Equal(new object[] { lMary.Row_ContactID, "Room 1 - Double", new DateTime(2027, 6, 15), new DateTime(2027, 6, 17), 50f },
+				new object[] { lStay.CRSContactID, lStay.ProductTypeName, lStay.DateArrival, lStay.DateDeparture, lStay.DepositPerc });
 
 			File.Delete(lDialog.FileName);
 			lDialog.FileName = Xlsx(new object[] { "Acme Travel", "021 000", "021 001", "info@acme.example", "1 Long St", "Cape Town" });
