@@ -120,7 +120,7 @@ namespace Lite2Web
 		}
 
 		/// <summary>
-		///     The reservation's room charges, a night each, at its prices: levies by the venue's levy rate types (1 on the
+		///     The reservation's room charges, a night each, at its prices (at a rate name, that night's): levies by the venue's levy rate types (1 on the
 		///     price, 2 included in it, 3 added to it) where its room type carries them, tax included at the percentage given.
 		/// </summary>
 		private List<SdlTransaction> accommodation(SdlReservation pRes, int pUserID, float pTax, float pLevy1Perc, float pLevy2Perc, int pLevy1RateType, int pLevy2RateType, string pCurrency)
@@ -130,6 +130,8 @@ namespace Lite2Web
 			decimal lLevy1 = lType != null && lType.Levy1Applied ? (decimal)pLevy1Perc : 0, lLevy2 = lType != null && lType.Levy2Applied ? (decimal)pLevy2Perc : 0;
 			for (DateTime lNight = pRes.DateArrival.Date; lNight < pRes.DateDeparture.Date; lNight = lNight.AddDays(1))
 			{
+				SdlReservation lStay = pRes.RateNameID > 0 ? copy(pRes) : pRes;
+				if (lStay != pRes) { lStay.DateArrival = lNight; priceNight(lStay, pRes.RateNameID); }
 				SdlTransaction lTrans = new SdlTransaction();
 				lTrans.Row_ReservationID = pRes.Row_ReservationID;
 				lTrans.ChannelID = pRes.ChannelID;
@@ -140,7 +142,7 @@ namespace Lite2Web
 				lTrans.OnAccount = pRes.AccountPays();
 				lTrans.DateEffective = lTrans.BankDate = lNight;
 				lTrans.Quantity = 1;
-				lTrans.Amount = lTrans.UnitPrice = nightRate(pRes);
+				lTrans.Amount = lTrans.UnitPrice = nightRate(lStay);
 				lTrans.Comments = "Accommodation " + pRes.ProductTypeName + " @ " + pCurrency + " " + lTrans.UnitPrice.ToString("0.00");
 				decimal lBase = pLevy1RateType == 2 ? lTrans.Amount * 100 / (100 + lLevy1 + lLevy2 + (decimal)pTax) : lTrans.Amount;
 				lTrans.Levy1Total = Math.Round(lBase * lLevy1 / 100, 2);

@@ -139,7 +139,7 @@ namespace ElteZo.Tests
 			AppConfig.LITE2WEB.SaveAccountContacts(lAccountID, new[] { lContactID });
 			AppConfig.LITE2WEB.SaveAccountRateNames(lAccountID, 1, ser(new List<SdlAccount.AccountRateNames> { new SdlAccount.AccountRateNames { RateNameID = 1, IsDefault = true } }));
 			SdhRate.RateValues lRates = new SdhRate.RateValues { mChannelID = 1, mVenueID = 1, mRateNameID = 1, mProductTypeID = 1, mRateType = 2, mMonth = 3, mYear = 2027, mIsActive = true };
-			lRates.mSharing[9] = 600;
+			lRates.mSharing[9] = lRates.mSharing[10] = 600;
 			Assert.True(AppConfig.LITE2WEB.UploadMonthRates(ser(new SdhRate { mRateVals = new[] { lRates } })));
 			SdlReservation lMaster = res("Jane", 1, 0), lMember = res("John", 2, lMaster.Row_ReservationID);
 			trans(lMember, 1000, "Accommodation Double");

@@ -146,6 +146,16 @@ namespace ElteZo.Tests
 			charge(lMaster);
 			Assert.Equal(new[] { 3000m, 0m }, balances(lMaster));
 			Assert.Empty(trans(lMember));
+
+			SdhRate.RateValues lWinter = new SdhRate.RateValues { mRateNameID = 1, mVenueID = 1, mProductTypeID = 1, mRateType = SdhRate.RateType.OccupancyBased, mMonth = 1, mYear = 2027 };
+			for (int d = 0; d < 31; d++) lWinter.mSharing[d] = d == 9 ? 950 : 600;
+			Assert.True(AppConfig.LITE2WEB.UploadMonthRates(ser(new SdhRate { mRateVals = new[] { lWinter } })));
+			SdlReservation lRated = res(2, 3, new DateTime(2027, 1, 9), 9);
+			lRated.RateNameID = 1;
+			lRated.PricePerDaySharing = 600;
+			save(lRated);
+			charge(lRated);
+			Assert.Equal(new[] { 1200m, 1900m, 1200m }, trans(lRated).Select(t => t.Amount));
 		}
 
 		[Fact]
