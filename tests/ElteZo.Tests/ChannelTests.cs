@@ -118,8 +118,6 @@ namespace ElteZo.Tests
 		public void UnallocatedListsTheChannelsActiveReservationsInTemporaryStorageAndOpensOne()
 		{
 			TestStart.SignIn(TestStart.CrsChannel, TestStart.CrsVenue, TestStart.CrsAdmin);
-			res(301, 2, 0, "Web", 14).IsTempStorage = true;
-			res(302, 3, 0, "Park", 21).IsTempStorage = true;
 			res(303, 2, 4, "Reed", 3);
 			SdlReservation lCancelled = res(304, 2, 0, "Gone", 8);
 			lCancelled.IsTempStorage = true;
@@ -131,13 +129,14 @@ namespace ElteZo.Tests
 			SulTempBook lForm = new SulTempBook();
 			lForm.Show();
 			ListView lList = get<ListView>(lForm, "listViewRes");
-			Assert.Equal(new[] { "301", "302" }, column(lList, 0));
+			Assert.Equal(new[] { "11", "12" }, column(lList, 0));
 			Assert.Equal(new[] { "Mountain Lodge", "River Camp" }, column(lList, 1));
-			select(lList, "302");
+			Assert.Equal(new[] { "Thandi Mokoena", "Pieter van Wyk" }, column(lList, 2));
+			select(lList, "12");
 			call(lForm, "buttonOpen_Click");
 			SulTempBook.callerOpenResFunc -= lOpen;
 			lForm.Close();
-			Assert.Equal(new[] { 302 }, lOpened);
+			Assert.Equal(new[] { 12 }, lOpened);
 		}
 
 		private static SulAllocForm openAllocations(int pChannel, int pVenue, int pUser)
