@@ -207,7 +207,7 @@ namespace ElteZo.Tests
 			Assert.False(AppConfig.LITE2WEB.ReservationExist(ser(lMaster), 3, out lMessage, out lLogID));
 			SulGroupForm lForm = null;
 			List<string> lSeen = run(() => lForm = open(lMaster), Dialogs.Click("No"));
-			Assert.Contains(lSeen, s => s.Contains("Folio #1 is open on the screen of Cleo Clerk since"));
+			Assert.Contains(lSeen, s => s.Contains("Folio #" + lMaster.Row_ReservationID + " is open on the screen of Cleo Clerk since"));
 			Assert.False(get<Button>(lForm, "buttonCancelGroup").Enabled);
 			lForm.Close();
 			run(() => lForm = open(lMaster), Dialogs.Click("Yes"));
@@ -228,21 +228,21 @@ namespace ElteZo.Tests
 			string lMessage;
 			List<SdlReservation.GroupReserStatus> lStatuses;
 			Assert.Equal(2, status(lMaster, 3, false, out lMessage, out lStatuses));
-			Assert.Equal("Folio #1 has an outstanding balance or transactions not invoiced and cannot be checked out.\n\nChange status to Active Out ?", lMessage);
+			Assert.Equal("Folio #" + lMaster.Row_ReservationID + " has an outstanding balance or transactions not invoiced and cannot be checked out.\n\nChange status to Active Out ?", lMessage);
 			Assert.Equal(3, status(lMaster, 3, true, out lMessage, out lStatuses));
-			Assert.Equal(new[] { "1:4", "2:3" }, lStatuses.Select(s => s.Folio + ":" + s.ReservationStatusID));
-			Assert.Equal(new[] { 4, 3 }, group(1).Select(r => r.ReservationStatusID));
+			Assert.Equal(new[] { lMaster.Row_ReservationID + ":4", lMember.Row_ReservationID + ":3" }, lStatuses.Select(s => s.Folio + ":" + s.ReservationStatusID));
+			Assert.Equal(new[] { 4, 3 }, group(lMaster.Row_ReservationID).Select(r => r.ReservationStatusID));
 			trans(lMaster, -1000, "Payment", 1);
 			Assert.Equal(2, status(lMaster, 3, false, out lMessage, out lStatuses));
 			int lInvoice = -1;
-			Assert.True(AppConfig.LITE2WEB.SaveInvoice(ser(new SdlInvoice { Transactions = standing(1) }), ref lInvoice));
+			Assert.True(AppConfig.LITE2WEB.SaveInvoice(ser(new SdlInvoice { Transactions = standing(lMaster.Row_ReservationID) }), ref lInvoice));
 			Assert.Equal(1, status(lMaster, 3, false, out lMessage, out lStatuses));
 			lMember.IsActive = false;
 			saveRes(lMember);
 			Assert.Equal(0, status(lMember, 1, false, out lMessage, out lStatuses));
 			byte[] lBuffer = ser(lMember);
 			Assert.False(AppConfig.LITE2WEB.MakeActiveOut(ref lBuffer, false, out lMessage));
-			Assert.Equal(new[] { 3, 0 }, group(1).Select(r => r.ReservationStatusID));
+			Assert.Equal(new[] { 3, 0 }, group(lMaster.Row_ReservationID).Select(r => r.ReservationStatusID));
 		}
 
 		[Fact]
@@ -251,22 +251,22 @@ namespace ElteZo.Tests
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
 			SdlReservation lMaster = res("Jane", 1, 0), lMember = res("John", 2, lMaster.Row_ReservationID), lOther = res("Ann", 3, lMaster.Row_ReservationID);
 			trans(lMember, 1000, "Accommodation Double");
-			Assert.True(AppConfig.LITE2WEB.TransferGroupTransactions(1, 1, true));
-			Assert.True(AppConfig.LITE2WEB.TransferGroupTransactions(1, 1, false));
-			Assert.Equal(new[] { 0m, 1000m, 0m }, group(1).Select(r => r.BalanceTotal));
+			Assert.True(AppConfig.LITE2WEB.TransferGroupTransactions(lMaster.Row_ReservationID, 1, true));
+			Assert.True(AppConfig.LITE2WEB.TransferGroupTransactions(lMaster.Row_ReservationID, 1, false));
+			Assert.Equal(new[] { 0m, 1000m, 0m }, group(lMaster.Row_ReservationID).Select(r => r.BalanceTotal));
 			int lInvoice = -1;
-			Assert.True(AppConfig.LITE2WEB.SaveInvoice(ser(new SdlInvoice { Transactions = standing(1) }), ref lInvoice));
-			Assert.True(AppConfig.LITE2WEB.AccommInvoiced(1, false));
-			Assert.False(AppConfig.LITE2WEB.AccommInvoiced(1, true));
+			Assert.True(AppConfig.LITE2WEB.SaveInvoice(ser(new SdlInvoice { Transactions = standing(lMaster.Row_ReservationID) }), ref lInvoice));
+			Assert.True(AppConfig.LITE2WEB.AccommInvoiced(lMaster.Row_ReservationID, false));
+			Assert.False(AppConfig.LITE2WEB.AccommInvoiced(lMaster.Row_ReservationID, true));
 			Assert.False(AppConfig.LITE2WEB.ChangeDate(lMember.Row_ReservationID, Arrival, Arrival.AddDays(3)));
 			Assert.True(AppConfig.LITE2WEB.ChangeDate(lOther.Row_ReservationID, Arrival, Arrival.AddDays(3)));
 			res("Peter", 3, -1, 2, 4);
 			Assert.False(AppConfig.LITE2WEB.ChangeDate(lOther.Row_ReservationID, Arrival, Arrival.AddDays(5)));
-			Assert.False(AppConfig.LITE2WEB.TransferGroupTransactions(1, 1, true));
-			Assert.False(AppConfig.LITE2WEB.AllowCancelGroup(1));
+			Assert.False(AppConfig.LITE2WEB.TransferGroupTransactions(lMaster.Row_ReservationID, 1, true));
+			Assert.False(AppConfig.LITE2WEB.AllowCancelGroup(lMaster.Row_ReservationID));
 			lMember.IsActive = false;
 			saveRes(lMember);
-			Assert.True(AppConfig.LITE2WEB.AllowCancelGroup(1));
+			Assert.True(AppConfig.LITE2WEB.AllowCancelGroup(lMaster.Row_ReservationID));
 		}
 	}
 }

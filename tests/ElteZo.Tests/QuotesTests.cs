@@ -84,6 +84,7 @@ namespace ElteZo.Tests
 			rates();
 			SuhQuotes lList = new SuhQuotes(false);
 			string lListed = null, lReopened = null, lRefused = null;
+			int lBooked = 0;
 			Func<Form, string> rows = f => string.Join(";", control<ListView>(f, "listViewQuotes").Items.Cast<ListViewItem>().Select(i => string.Join(",", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(6).Select(c => c.Text))));
 			List<string> lSeen = Dialogs.Run(() => lList.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate
 			{
@@ -125,7 +126,7 @@ namespace ElteZo.Tests
 				Dialogs.Click("Cancel")(q);
 			}), q => q.BeginInvoke((MethodInvoker)delegate
 			{
-				book(1, 1, 1);
+				lBooked = book(1, 1, 1);
 				Dialogs.Click("Reserve")(q);
 			}), c => c.BeginInvoke((MethodInvoker)delegate
 			{
@@ -139,7 +140,7 @@ namespace ElteZo.Tests
 			Assert.Contains(lSeen, s => s.StartsWith("Reservation Details - Folio #"));
 			byte[] lBuffer = null;
 			Assert.False(AppConfig.LITE2WEB.LoadQuote(1, ref lBuffer));
-			Assert.True(AppConfig.LITE2WEB.LoadGroup(2, ref lBuffer));
+			Assert.True(AppConfig.LITE2WEB.LoadGroup(lBooked + 1, ref lBuffer));
 			Assert.Equal(new[] { "2 2 Walker 1", "3 4 Walker 1" }, des<SdlReservation[]>(lBuffer).Select(r => r.ProductID + " " + r.Adults + " " + r.Contacts[0].LastName + " " + r.VenueID));
 		}
 

@@ -140,11 +140,12 @@ namespace ElteZo.Tests
 			lDialog.FileName = Xlsx(new object[] { "Mary", "Smith", 821234567, "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd", "", "Sea Point", "Cape Town", "8005" },
 				new object[] { "", "", "", "" }, new object[] { "John", "Doe" });
 			lDialog.Tag = "ImportContacts";
+			int lSeeded = Stored<SdlContact>("Contacts").Count;
 			Assert.Equal(new[] { "Lordalia: Import Completed" }, Dialogs.Run(() => Call(lForm, "OpenFileDialog_FileOk", new CancelEventArgs())));
-			SdlContact lMary = Stored<SdlContact>("Contacts")[0];
+			SdlContact lMary = Stored<SdlContact>("Contacts")[lSeeded];
 			Assert.Equal(new[] { "Mary", "Smith", "821234567", "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd\nSea Point\nCape Town\n8005" },
 				new[] { lMary.FirstName, lMary.LastName, lMary.Cell, lMary.TellHome, lMary.FaxHome, lMary.TellWork, lMary.Email, lMary.Address.Replace("\r", "") });
-			Assert.Equal(new[] { "Smith", "Doe" }, Stored<SdlContact>("Contacts").Select(c => c.LastName).ToArray());
+			Assert.Equal(new[] { "Smith", "Doe" }, Stored<SdlContact>("Contacts").Skip(lSeeded).Select(c => c.LastName).ToArray());
 
 			File.Delete(lDialog.FileName);
 			lDialog.FileName = Xlsx(new object[] { "Acme Travel", "021 000", "021 001", "info@acme.example", "1 Long St", "Cape Town" });
