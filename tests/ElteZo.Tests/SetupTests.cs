@@ -140,12 +140,13 @@ namespace ElteZo.Tests
 			lDialog.FileName = Xlsx(new object[] { "Mary", "Smith", 821234567, "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd", "", "Sea Point", "Cape Town", "8005", "15/06/2027", "17/06/2027", "Room 1" },
 				new object[] { "", "", "", "" }, new object[] { "John", "Doe" }, new object[] { "Sipho", "Dlamini", "", "", "", "", "", "", "", "", "", "", "2027/06/20", "22/06/2027", "Room 2" });
 			lDialog.Tag = "ImportContacts";
+			int lSeeded = Stored<SdlContact>("Contacts").Count;
 			Assert.Equal(new[] { "Lordalia: Import Completed" }, Dialogs.Run(() => Call(lForm, "OpenFileDialog_FileOk", new CancelEventArgs())));
-			SdlContact lMary = Stored<SdlContact>("Contacts")[0];
+			SdlContact lMary = Stored<SdlContact>("Contacts")[lSeeded];
 			Assert.Equal(new[] { "Mary", "Smith", "821234567", "021 111", "021 112", "021 333", "mary@example.com", "12 Beach Rd\nSea Point\nCape Town\n8005" },
 				new[] { lMary.FirstName, lMary.LastName, lMary.Cell, lMary.TellHome, lMary.FaxHome, lMary.TellWork, lMary.Email, lMary.Address.Replace("\r", "") });
-			Assert.Equal(new[] { "Smith", "Doe", "Dlamini" }, Stored<SdlContact>("Contacts").Select(c => c.LastName).ToArray());
-			SdlReservation lStay = Stored<SdlReservation>("Reservations").Single();
+			Assert.Equal(new[] { "Smith", "Doe", "Dlamini" }, Stored<SdlContact>("Contacts").Skip(lSeeded).Select(c => c.LastName).ToArray());
+			SdlReservation lStay = Stored<SdlReservation>("Reservations").Single(r => !r.IsTempStorage);
 			Assert.Equal(new object[] { lMary.Row_ContactID, "Room 1 - Double", new DateTime(2027, 6, 15), new DateTime(2027, 6, 17), 50f },
 				new object[] { lStay.CRSContactID, lStay.ProductTypeName, lStay.DateArrival, lStay.DateDeparture, lStay.DepositPerc });
 
