@@ -130,8 +130,8 @@ namespace Lite2Web
 			decimal lLevy1 = lType != null && lType.Levy1Applied ? (decimal)pLevy1Perc : 0, lLevy2 = lType != null && lType.Levy2Applied ? (decimal)pLevy2Perc : 0;
 			for (DateTime lNight = pRes.DateArrival.Date; lNight < pRes.DateDeparture.Date; lNight = lNight.AddDays(1))
 			{
-				SdlReservation lStay = pRes.RateNameID > 0 ? copy(pRes) : pRes;
-				if (lStay != pRes) { lStay.DateArrival = lNight; priceNight(lStay, pRes.RateNameID); }
+				SdlReservation lStay = pRes;
+				if (pRes.RateNameID > 0) { lStay = copy(pRes); lStay.DateArrival = lNight; priceNight(lStay, pRes.RateNameID); }
 				SdlTransaction lTrans = new SdlTransaction();
 				lTrans.Row_ReservationID = pRes.Row_ReservationID;
 				lTrans.ChannelID = pRes.ChannelID;
