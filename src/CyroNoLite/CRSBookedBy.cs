@@ -507,12 +507,12 @@ namespace ElteZo
             getVenueRoomData(pVenueID, out venueRoomTypes, out rooms);
 
             pTotAvailableRN = pTotAvailableBN = 0;
-            foreach (SdlRoom room in rooms)
+            foreach (SdlRoom room in rooms ?? new SdlRoom[0])
             {
                 if (room.VenueID == pVenueID)
                 {
                     pTotAvailableRN++;
-                    foreach (SdlRoomType venType in venueRoomTypes)
+                    foreach (SdlRoomType venType in venueRoomTypes ?? new SdlRoomType[0])
                     {
                         if (venType.VenueID == pVenueID && venType.ProductTypeID == room.ProductTypeID)
                         {
