@@ -49,46 +49,6 @@ namespace ElteZo
             { return VenueName; }
         }
 
-        private sealed class RoomDataBinder : SerializationBinder
-        {
-            public override Type BindToType(string assemblyName, string typeName)
-            {
-                string shortName = new AssemblyName(assemblyName).Name;
-                if (shortName != "mscorlib" && shortName != typeof(SdlRoom).Assembly.GetName().Name)
-                {
-                    throw new SerializationException("Unexpected type in room data: " + typeName);
-                }
-                Type type = Type.GetType(typeName + ", " + assemblyName);
-                if (shortName == "mscorlib" && (type == null || !IsPlainCoreType(type)))
-                {
-                    throw new SerializationException("Unexpected type in room data: " + typeName);
-                }
-                return type;
-            }
-
-            private static bool IsPlainCoreType(Type type)
-            {
-                if (type.IsArray)
-                    return IsPlainCoreType(type.GetElementType());
-                if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal)
-                    || type == typeof(DateTime) || type == typeof(TimeSpan))
-                    return true;
-                if (type.Assembly == typeof(SdlRoom).Assembly)
-                    return true;
-                if (type.Assembly != typeof(object).Assembly
-                    || typeof(Delegate).IsAssignableFrom(type)
-                    || typeof(ISerializable).IsAssignableFrom(type)
-                    || typeof(IObjectReference).IsAssignableFrom(type))
-                    return false;
-                foreach (Type arg in type.GetGenericArguments())
-                {
-                    if (!IsPlainCoreType(arg))
-                        return false;
-                }
-                return true;
-            }
-        }
-
         public CRSBookedBy()
         {
             //
@@ -768,7 +728,7 @@ namespace ElteZo
                 {
                     memStream = new MemoryStream(src);
                     binFormatter = new BinaryFormatter();
-                    binFormatter.Binder = new RoomDataBinder();
+                    binFormatter.Binder = new SdlDataBinder();
                     roomTypes = (SdlRoomType[])binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -781,7 +741,7 @@ namespace ElteZo
                 {
                     memStream = new MemoryStream(src);
                     binFormatter = new BinaryFormatter();
-                    binFormatter.Binder = new RoomDataBinder();
+                    binFormatter.Binder = new SdlDataBinder();
                     rooms = (SdlRoom[])binFormatter.Deserialize(memStream);
                     memStream.Close();
                 }

@@ -313,6 +313,7 @@ namespace ElteZo
 			{
 				MemoryStream mStrm = new MemoryStream(data);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				formatter.Binder = new SdlDataBinder();
 				dataList = (ArrayList) formatter.Deserialize(mStrm);
 			}
 
@@ -348,6 +349,7 @@ namespace ElteZo
 			{
 				MemoryStream mStrm = new MemoryStream(data);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				formatter.Binder = new SdlDataBinder();
 				dataList = (ArrayList) formatter.Deserialize(mStrm);
 			}
 
