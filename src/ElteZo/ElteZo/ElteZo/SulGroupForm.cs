@@ -124,6 +124,7 @@ namespace ElteZo
 			createGridColumns();
 			loadStatuses();
 			fillGrid();
+			if (mGroupResers == null) return;
 
 			foreach (SdlReservation lRes in mGroupResers) {
 				if (lRes.Row_ReservationID != lRes.CRS_GroupID) continue;
@@ -1052,6 +1053,7 @@ namespace ElteZo
 							if (mGroupResers[lLoop].CRS_GroupID == mGroupResers[lLoop].Row_ReservationID) lMasterRes = mGroupResers[lLoop];
 							else {
 								cancelReservation(mGroupResers[lLoop],lFrmReason.ReasonString,false);
+								if (mGroupResers[lLoop].IsActive) continue;
 								mGroupResers[lLoop].IsActive = false;
 								mGroupResers[lLoop].CRS_MustBeCanceled = true;
 								mGroupResers[lLoop].CancelAmendedDate = DateTime.Now;
@@ -1061,6 +1063,8 @@ namespace ElteZo
 						}
 						if (lMasterRes != null) {
 							cancelReservation(lMasterRes,lFrmReason.ReasonString,false);
+						}
+						if (lMasterRes != null && !lMasterRes.IsActive) {
 							lMasterRes.IsActive = false;
 							lMasterRes.CRS_MustBeCanceled = true;
 							lMasterRes.CancelAmendedDate = DateTime.Now;
@@ -1392,6 +1396,8 @@ namespace ElteZo
 				}
 			}
 
+			buttonChangeGroupAllocation.Enabled = enabled;
+
 			if (!enabled) {
 				foreach (DataGridColumnStyle lColumnStyle in mTableStyle.GridColumnStyles) {
 					if (lColumnStyle.MappingName == "Arrival" || lColumnStyle.MappingName == "Departure") {
@@ -1626,6 +1632,10 @@ namespace ElteZo
 				}
 				if (SdlDefault.AppConfig.LITE2WEB.TransferGroupTransactions(mCRS_GroupID,SdlCache.ActiveUser.UserID,lChargeMaster)) {
 					MessageBox.Show("Transactions were successfully re-allocated.","Semper",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
+				}
+				else {
+					MessageBox.Show(this,"Could not re-allocate transactions !","Semper",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+					return;
 				}
 			}
 			radioButtonMasterPays.Checked = lChargeMaster;
