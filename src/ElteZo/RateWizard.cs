@@ -52,7 +52,7 @@ namespace ElteZo
 			if ( SdlCache.RoomTypes == null || SdlCache.RoomTypes.Length < 1 )
 			{
 				System.Windows.Forms.MessageBox.Show ( this, "No Room Types found !", "Semper", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error );
-				this.Close();
+				this.Load += delegate { this.Close(); };
 			}
 			else
 				this.initialise ( true );
