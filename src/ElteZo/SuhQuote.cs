@@ -1417,6 +1417,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.SaveContact(dataBuffer, ref lContactID))
                     {
                         mQuote.ContactID = lContactID;
+                        mContact.ContactID = mContact.Row_ContactID = lContactID;
                     }
                     else
                         mQuote.ContactID = -1;
@@ -1703,7 +1704,7 @@ namespace ElteZo
         private void deleteProductTransactions(int prodID, SdhQuote pQuote)
         {
             SdlQuoteTransaction lTran = new SdlQuoteTransaction();
-            List<SdlQuoteTransaction> lTransArray = populateTransactionsList(lTran, mQuote.QuoteID);
+            List<SdlQuoteTransaction> lTransArray = populateTransactionsList(lTran, pQuote.QuoteID);
 
             if (lTransArray != null && lTransArray.Count > 0)
             {
@@ -1910,7 +1911,7 @@ namespace ElteZo
                         {
                             SdhQuote lQuote = transferQuote(mQuote);
 
-                            for (int j = 0; j < lQuote.AccProducts.Count; j++)
+                            for (int j = lQuote.AccProducts.Count - 1; j >= 0; j--)
                             {
                                 if (lQuote.AccProducts[j].ProductID != lCheckReserv.ProductID)
                                     removeProductFromArray(lQuote.AccProducts[j].ProductID, lQuote);
@@ -1919,7 +1920,7 @@ namespace ElteZo
 
                             mem = new System.IO.MemoryStream();
                             binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                            binFormatter.Serialize(mem, mQuote);
+                            binFormatter.Serialize(mem, lQuote);
                             dataBuffer = mem.ToArray();
                             mem.Close();
 
@@ -1967,16 +1968,6 @@ namespace ElteZo
             lReserv.UserID = pQuote.UserID;
             lReserv.VenueID = pQuote.VenueID;
 
-            mem = new System.IO.MemoryStream();
-            binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            binFormatter.Serialize(mem, lReserv);
-            dataBuffer = mem.ToArray();
-            mem.Close();
-
-            if (SdlDefault.AppConfig.LITE2WEB.SaveQuote(dataBuffer))
-            {
-                return lReserv;
-            }
             return lReserv;
         }
 
@@ -2325,7 +2316,7 @@ namespace ElteZo
             if (lAccount.DialogResult == DialogResult.OK)
             {
                 BookByTextBox.Text = lAccount.AccountName;
-                changeBookBy(lAccount.Row_AccountID, lAccount.Row_AccountID);
+                changeBookBy(lAccount.Row_AccountID);
             }
         }
 
@@ -2941,7 +2932,7 @@ namespace ElteZo
 
         private void NightsTextBox_Enter(object sender, EventArgs e)
         {
-            oldNumberOfDays = System.Convert.ToInt32(NightsTextBox.Text);
+            int.TryParse(NightsTextBox.Text, out oldNumberOfDays);
         }
 
         private void EditButton_Click(object sender, EventArgs e)
@@ -3027,6 +3018,10 @@ namespace ElteZo
                     SdlCache.ReloadReferrals();
 
                 mQuote.ReferralID = lRef.ReferralID;
+                if (SdlCache.Referrals != null)
+                    foreach (var item in SdlCache.Referrals)
+                        if (item.Name == lRef.Name)
+                            mQuote.ReferralID = item.ReferralID;
 
             }
             loadBusinessSource();
