@@ -399,8 +399,8 @@ namespace ElteZo
 
             this.labelContactText1.Text = SdlCache.ContactText1Label + ":";
             this.labelContactText2.Text = SdlCache.ContactText2Label + ":";
-            dateTimePickerETA.Text = SdlCache.TimeArrive;
-            dateTimePickerETD.Text = SdlCache.TimeDepart;
+            if (string.IsNullOrEmpty(mRes.TimeArive)) dateTimePickerETA.Text = SdlCache.TimeArrive;
+            if (string.IsNullOrEmpty(mRes.TimeDepart)) dateTimePickerETD.Text = SdlCache.TimeDepart;
 
             if (mRes.Contacts != null)
             {
