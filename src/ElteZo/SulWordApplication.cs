@@ -284,6 +284,8 @@ namespace ElteZo
 				if (wordStruct.valueObject == null)
 				{
 					replace = "";
+					find = wordStruct.nameString.Trim();
+					this.mWordApp.Selection.Find.Execute(ref find, ref missing, ref trueObj, ref missing, ref missing, ref missing, ref trueObj, ref format, ref missing, ref replace, ref option, ref missing, ref missing, ref missing, ref missing);
 				}
 				else
 				{
