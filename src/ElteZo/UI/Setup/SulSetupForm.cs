@@ -738,9 +738,12 @@ namespace ElteZo
                         dataImport.ImportCompanies(OpenFileDialog.FileName);
                     }
                 }
-                catch
+                catch (Exception ex)
                 {
                     // error import
+                    splashImport.kill();
+                    MessageBox.Show(this, "Import failed: " + ex.Message, "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
                 }
                 splashImport.kill();
                 MessageBox.Show(this, "Import Completed", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -791,7 +794,8 @@ namespace ElteZo
             if (GuestRevuCheckBox.Checked)
             {
                 SurveyEmailTextBox.Enabled = true;
-                SPMS2CRS.SdlReservation.ResetSurveyReservations(SdlDefault.AppConfig.ActiveVenue.VenueID);
+                if (this.Created)
+                    SPMS2CRS.SdlReservation.ResetSurveyReservations(SdlDefault.AppConfig.ActiveVenue.VenueID);
             }
             else
             {
