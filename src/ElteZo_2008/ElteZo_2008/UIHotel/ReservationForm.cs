@@ -53,6 +53,14 @@ namespace ElteZo
 						addTrans = (MessageBox.Show("Transactions require adjustment as guests and/or nights have changed.\n\nShould  we reverse existing and generate new transactions ?", "Semper",
 							MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes);
 				}
+			float depositPerc;
+			if (!float.TryParse(textBoxDepositPerc.Text, out depositPerc))
+			{
+				MessageBox.Show(this, "Please enter a valid deposit percentage for the reservation", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Stop);
+				textBoxDepositPerc.Focus();
+				textBoxDepositPerc.SelectAll();
+				return false;
+			}
 			System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 			splash = new SulWaitDiag("Saving Reservation", "Saving");
 			if (this.mRes.Row_ReservationID <= 0)
@@ -80,8 +88,8 @@ namespace ElteZo
 			this.mRes.PricePerDayUnit = getAmount(textBoxUnitPrice);
 			this.mRes.Voucher = textBoxVoucherNr.Text;
 			this.mRes.InternationalGroundHandler = textBoxInternationalTouringOperator.Text;
-			this.mRes.DepositPerc = System.Convert.ToSingle(textBoxDepositPerc.Text);
-			SdlCache.ConfirmationDepositPercentage = System.Convert.ToSingle(textBoxDepositPerc.Text);
+			this.mRes.DepositPerc = depositPerc;
+			SdlCache.ConfirmationDepositPercentage = depositPerc;
 			if (textBoxdatecreatedOn.Text == "")
 			{
 				mRes.CreatedOn = System.DateTime.Today; 
@@ -260,12 +268,17 @@ namespace ElteZo
 			//TO CHECK THE AMOUNT OF NIGHTS...
 			NightsChanged = true;
 			dateTimePickerDepartureDate.Value = dateTimePickerArival_Date.Value.AddDays(nights);
+			NightsChanged = false;
 		}
 
 		private void textBoxNights_Leave(object sender, System.EventArgs e)
 		{
 			CheckTextboxes((TextBox)sender);
-			AmountoFNights(int.Parse(textBoxNights.Text));
+			int nights;
+			if (int.TryParse(textBoxNights.Text, out nights))
+				AmountoFNights(nights);
+			else
+				TotNights();
 		}
 
 		private void PopulateComboBoxReserVationStatus()
