@@ -470,6 +470,7 @@ namespace ElteZo
                     stream = new System.IO.MemoryStream(byteArray);
                     formatter = new
                       System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter.Binder = new SdlDefault.SdlDataBinder();
                     
                     availVenues = (SPMS2CRS.SdlVenues.AvailVenue[])formatter.Deserialize(stream);
                     stream.Close();
