@@ -27,7 +27,7 @@ namespace ElteZo
 			byte[] lBuffer;
 			mAccounts = new SdlAccount[0];
 			if (AppConfig.LITE2WEB.LoadAllAccounts(AppConfig.ActiveChannel.IsLiteChannel, AppConfig.ChannelID, AppConfig.ActiveVenueID, out lBuffer))
-				mAccounts = (SdlAccount[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				mAccounts = (SdlAccount[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			showAccounts(pSelectID);
 		}
 
