@@ -29,7 +29,7 @@ namespace ElteZo
 			this.Text = SulAccountForm.forTourOperators(pType) ? "Select an international tour operator" : "Select a company or travel agent";
 			byte[] lBuffer;
 			if (AppConfig.LITE2WEB.LoadAllAccounts(AppConfig.ActiveChannel.IsLiteChannel, AppConfig.ChannelID, AppConfig.ActiveVenueID, out lBuffer))
-				mAccounts = Array.FindAll((SdlAccount[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)), a => (a.Type == SulAccountForm.IntTourOperator) == SulAccountForm.forTourOperators(pType));
+				mAccounts = Array.FindAll((SdlAccount[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)), a => (a.Type == SulAccountForm.IntTourOperator) == SulAccountForm.forTourOperators(pType));
 			showAccounts();
 		}
 
