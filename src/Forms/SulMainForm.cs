@@ -92,7 +92,7 @@ namespace ElteZo
 			pForm.ShowDialog(this);
 			byte[] lBuffer = null;
 			if (pForm.Reservation != null && pForm.Reservation.Row_ReservationID > 0 && AppConfig.LITE2WEB.LoadReservation(pForm.Reservation.Row_ReservationID, ref lBuffer))
-				sulCalndrControl.SulCalndr_UploadBooksDisplay((SdlReservation)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)));
+				sulCalndrControl.SulCalndr_UploadBooksDisplay((SdlReservation)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)));
 			if (pForm.GroupReservationStatuses != null && pForm.GroupReservationStatuses.Count > 0)
 				sulCalndrControl.SulCalndr_UploadBooksDisplay(pForm.GroupReservationStatuses);
 		}
