@@ -24,7 +24,7 @@ namespace ElteZo
 			listViewContacts.BeginUpdate();
 			listViewContacts.Items.Clear();
 			if (AppConfig.LITE2WEB.FindContacts(textBoxFind.Text, AppConfig.ActiveChannel.IsLiteChannel, AppConfig.ChannelID, AppConfig.ActiveVenueID, ref lBuffer))
-				foreach (SdlContact lContact in (SdlContact[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)))
+				foreach (SdlContact lContact in (SdlContact[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)))
 				{
 					ListViewItem lItem = new ListViewItem(new string[] { lContact.getDisplayName(), lContact.TellWork, lContact.Cell, lContact.Email, lContact.AddressCity });
 					lItem.Tag = lContact.Row_ContactID;
