@@ -36,7 +36,7 @@ namespace ElteZo
 			byte[] lBuffer = null;
 			ArrayList lFree = new ArrayList();
 			if (AppConfig.LITE2WEB.GetAvailableRooms(AppConfig.ActiveVenueID, pFrom, pTo, ref lBuffer))
-				lFree = (ArrayList)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				lFree = (ArrayList)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			listViewRooms.BeginUpdate();
 			for (int lSameType = 1; lSameType >= 0; lSameType--)
 				foreach (SdlVenues.availProd lRoom in lFree)
