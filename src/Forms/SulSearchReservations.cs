@@ -58,7 +58,7 @@ namespace ElteZo
 				foreach (SdlVenue lVenue in SdlCache.Venues)
 				{
 					if (!AppConfig.LITE2WEB.LoadAllReservations(lByFolio ? DateTime.MinValue : dateTimePickerFrom.Value.Date, lByFolio ? DateTime.MaxValue : dateTimePickerTo.Value.Date, lVenue.VenueID, ref lData)) continue;
-					foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter().Deserialize(new MemoryStream(lData)))
+					foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lData)))
 					{
 						if (lRes.IsActive == mCancelled || (lByFolio && lRes.Row_ReservationID != lFolio) || (lName.Length > 0 && !named(lRes, lName))) continue;
 						ListViewItem lItem = new ListViewItem(lRes.Row_ReservationID.ToString());
