@@ -370,7 +370,7 @@ namespace ElteZo
 						}
 					}
 				}
-				else
+				else if(mReservations != null)
 				{
 					for(int i = 0; i < mReservations.Length; i++)
 					{
@@ -2032,7 +2032,7 @@ namespace ElteZo
 					{
 						continue; //ignore storage reservations
 					}
-					if (reser.Contacts == null)
+					if (reser.Contacts == null || reser.Contacts.Length == 0)
 					{
 						firstName = "?";
 						lastName = "?";
@@ -2055,6 +2055,7 @@ namespace ElteZo
 					}
 					if (mRooms != null)
 					{
+						retval = false;
 						foreach (SPMS2CRS.SdlRoom room in mRooms) //get the room the reservation is in
 						{
 							if (room.ProductID == reser.ProductID) //found
@@ -2225,6 +2226,7 @@ namespace ElteZo
 				{
 					if (mRooms != null)
 					{
+						retval = false;
 						foreach (SPMS2CRS.SdlRoom room in mRooms) //find all rooms
 						{
 							if (room.ProductID == aloc.ProductID) //find corresponding room with that allocation
@@ -3031,13 +3033,13 @@ namespace ElteZo
 			}
 			if(res == null) return;
 
-			if(res.Contacts != null && res.Contacts.Length > 0 && !String.IsNullOrEmpty(res.Contacts[0].LastName)) res.GroupName = res.Contacts[0].LastName;
-			else res.GroupName = "Unspecified";
-
-			res.CRS_GroupID = res.Row_ReservationID;
 			if(MessageBox.Show(this, "Are you sure you want to convert this reservation to a group ?",
 				"Lordalia", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
+				if(res.Contacts != null && res.Contacts.Length > 0 && !String.IsNullOrEmpty(res.Contacts[0].LastName)) res.GroupName = res.Contacts[0].LastName;
+				else res.GroupName = "Unspecified";
+
+				res.CRS_GroupID = res.Row_ReservationID;
 				if(SdlDefault.AppConfig.LITE2WEB.ConvertToGroup(mWhere.mFolio, res.GroupName))
 				{
 					MessageBox.Show(this, "Reservation was successfully converted to a group.", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Information);
