@@ -417,6 +417,7 @@ namespace ElteZo
             {
                 MemoryStream lstream = new MemoryStream(mDataBuffer);
                 BinaryFormatter lbformatter = new BinaryFormatter();
+                lbformatter.Binder = new SdlDefault.SdlDataBinder();
                 lAllocations = (SPMS2CRS.SdlAllocation[])lbformatter.Deserialize(lstream);
                 lstream.Close();
             }
@@ -686,6 +687,7 @@ namespace ElteZo
             {
                 MemoryStream lstream = new MemoryStream(mDataBuffer);
                 BinaryFormatter lbformatter = new BinaryFormatter();
+                lbformatter.Binder = new SdlDefault.SdlDataBinder();
                 Accounts = (SPMS2CRS.SdlAccount[])lbformatter.Deserialize(lstream);
             }
 
@@ -740,6 +742,7 @@ namespace ElteZo
             {
                 MemoryStream lstream = new MemoryStream(mDataBuffer);
                 BinaryFormatter lbformatter = new BinaryFormatter();
+                lbformatter.Binder = new SdlDefault.SdlDataBinder();
                 mRooms = (SPMS2CRS.SdlRoom[])lbformatter.Deserialize(lstream);
                 lstream.Close();
             }
