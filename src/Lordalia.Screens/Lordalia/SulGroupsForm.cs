@@ -62,6 +62,7 @@ namespace ElteZo
 			{
 				MemoryStream mStrm = new MemoryStream(data);
 				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new SdlDataBinder();
 				mGroups = (ArrayList) formatter.Deserialize(mStrm);
 				mStrm.Close();
 
