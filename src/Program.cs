@@ -56,7 +56,7 @@ namespace ElteZo
 
 		private static object deserialize(byte[] pBuffer)
 		{
-			return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new MemoryStream(pBuffer));
+			return new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(pBuffer));
 		}
 
 		private static bool refuse(string pMessage)
