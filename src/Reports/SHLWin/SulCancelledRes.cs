@@ -192,7 +192,7 @@ namespace ElteZo
 			byte[] lData = null;
 			if (SdlDefault.AppConfig.LITE2WEB.LoadAllReservations(DateTime.MinValue, DateTime.MaxValue, SdlDefault.AppConfig.ActiveVenueID, ref lData))
 			{
-				foreach (SPMS2CRS.SdlReservation lRes in (SPMS2CRS.SdlReservation[])new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter().Deserialize(new System.IO.MemoryStream(lData)))
+				foreach (SPMS2CRS.SdlReservation lRes in (SPMS2CRS.SdlReservation[])new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter { Binder = new SdlDefault.SdlDataBinder() }.Deserialize(new System.IO.MemoryStream(lData)))
 				{
 					if (lRes.IsActive || lRes.CancelAmendedDate.Date < pSelectedDate.Date) continue;
 					ListViewItem lItem = new ListViewItem(lRes.Row_ReservationID.ToString());
