@@ -21,6 +21,8 @@ namespace ElteZo
 
 		public CustomRate customRate;
 
+		private CustomRate mOriginalCustomRate;
+
 
 		public struct CustomRate
 		{
@@ -104,6 +106,7 @@ namespace ElteZo
 			if (pQuote == null) return;
 			
 			customRate = pWailtistCustomRate;
+			mOriginalCustomRate = pWailtistCustomRate;
 
 			populateReservationsArray(pQuote);
 			
@@ -182,12 +185,12 @@ namespace ElteZo
 				if (customRate.SingleAdualPrice > 0)
 					textBoxSingleAdultRate.Text = customRate.SingleAdualPrice.ToString();
 			}
-			else if (checkBoxSharingRate.Enabled && textBoxSharingRate.Enabled)
+			if (checkBoxSharingRate.Enabled && textBoxSharingRate.Enabled)
 			{
 				if (customRate.SharingPrice > 0)
 					textBoxSharingRate.Text = customRate.SharingPrice.ToString();
 			}
-			else if (checkBoxExtraAdult.Enabled && textBoxExtraAdultRate.Enabled)
+			if (checkBoxExtraAdult.Enabled && textBoxExtraAdultRate.Enabled)
 			{
 				if (customRate.ExtraAdualtPrice > 0)
 					textBoxExtraAdultRate.Text = customRate.ExtraAdualtPrice.ToString();
@@ -342,6 +345,7 @@ namespace ElteZo
 
 		void Cancel_Clicked()
 		{ 
+			customRate = mOriginalCustomRate;
 			Close();
 		}
 
