@@ -70,6 +70,7 @@ namespace ElteZo
         private void GenerateButton_Click(object sender, System.EventArgs e)
         {
             byte[] data = null;
+            tranData = null;
             mStartDate = StartdateTimePicker.Value.Date;
             mEndDate = endDateTimePicker.Value.Date.AddDays(1).AddSeconds(-1);
             if (comboBoxVenues.SelectedItem != null)
