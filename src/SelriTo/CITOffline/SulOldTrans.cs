@@ -84,6 +84,8 @@ namespace ElteZo
 
         private void buttonCreate_Click(object sender, EventArgs e)
         {
+            if (!buttonCreate.Enabled) return;
+            buttonCreate.Enabled = false;
             foreach (ListViewItem it in listViewTrans.Items)
             {
                 if (it.Tag == null) continue;
