@@ -107,7 +107,10 @@ namespace ElteZo
 					isNewRate = false;
 				}
 				else
+				{
+					mMonthRates = new SPMS2CRS.SdhRate();
 					isNewRate = true;
+				}
 			}
 			else
 			{
@@ -894,7 +897,7 @@ namespace ElteZo
 				}
 			}
 
-            if (mMonthRates.mRateVals == null && mProductTypes != null)
+            if (mMonthRates.mRateVals == null)
 			{
 				if(mProductTypes != null)
 				{
@@ -1639,12 +1642,15 @@ namespace ElteZo
 						oBinaryFormatter = new BinaryFormatter();
 						oBinaryFormatter.Serialize(oMemStream, mMonthRates);
 						oMemStream.Close();
-						SdlDefault.AppConfig.LITE2WEB.UploadMonthRates(oMemStream.ToArray());
+						bool lUploaded = SdlDefault.AppConfig.LITE2WEB.UploadMonthRates(oMemStream.ToArray());
 			
 						loadData();
                         this.Cursor = Cursors.Default;
 						splash.kill();
-						MessageBox.Show(this, "Rate successfully Imported !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						if(lUploaded)
+							MessageBox.Show(this, "Rate successfully Imported !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						else
+							MessageBox.Show(this, "Rate could not be saved !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 					else
 					{
@@ -1652,6 +1658,12 @@ namespace ElteZo
 						splash.kill();
 						MessageBox.Show(this, "Rate not found !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
+				}
+				else
+				{
+					this.Cursor = Cursors.Default;
+					splash.kill();
+					MessageBox.Show(this, "Rate not found !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				}
 			}
 			ImportButton.Enabled = true;
@@ -1690,6 +1702,7 @@ namespace ElteZo
 					{
 						DateTime dt = fromTo.SelectedDate.mDate;
 						SPMS2CRS.SdhRate oldMonthRate = mMonthRates.Clone();
+						bool lUploaded = true;
 
 						for(int i=0; i<fromTo.SelectedDate.mMonths; i++)
 						{
@@ -1729,13 +1742,23 @@ namespace ElteZo
 							BinaryFormatter oBinaryFormatter = new BinaryFormatter();
 							oBinaryFormatter.Serialize(oMemStream, mMonthRates);
 							oMemStream.Close();
-							SdlDefault.AppConfig.LITE2WEB.UploadMonthRates(oMemStream.ToArray());
+							if(!SdlDefault.AppConfig.LITE2WEB.UploadMonthRates(oMemStream.ToArray()))
+								lUploaded = false;
 							dt = dt.AddMonths(1);
 						}
 
                         this.Cursor = Cursors.Default;
 						splash.kill();
-						MessageBox.Show(this, "Rate successfully copied !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						if(lUploaded)
+							MessageBox.Show(this, "Rate successfully copied !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+						else
+							MessageBox.Show(this, "Rate could not be saved !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+					}
+					else
+					{
+						this.Cursor = Cursors.Default;
+						splash.kill();
+						MessageBox.Show(this, "Rate could not be saved !", "Semper", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 					}
 				}
 				CopyButton.Enabled = true;
@@ -1752,7 +1775,8 @@ namespace ElteZo
 			{
 				for(int i=0; i<oldMonthRate.mRateVals.Length; i++)
 				{
-					if(newRate.mProductTypeID == oldMonthRate.mRateVals[i].mProductTypeID)
+					if(newRate.mProductTypeID == oldMonthRate.mRateVals[i].mProductTypeID &&
+						newRate.mProductID == oldMonthRate.mRateVals[i].mProductID)
 					{
 						oldRateVals = oldMonthRate.mRateVals[i];
 						lfound = true;
