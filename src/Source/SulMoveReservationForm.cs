@@ -78,7 +78,9 @@ namespace ElteZo
             mRes = (SdlReservation)binForm.Deserialize(memStrm);
 
             // Set the Arrival Date
+            mEnabled = false;
             dateTimePickerArrivalDate.Value = mRes.DateArrival;
+            mEnabled = true;
             mArrival = mRes.DateArrival;
 
 			// Get Nights
@@ -306,6 +308,7 @@ namespace ElteZo
 			string sourceRoomTypeName = SdlCache.GetRoomTypeName(mRes.ProductTypeID),
 				sourceRoomName = SdlCache.GetRoomName(mRes.ProductID);
             int newRes = 0;
+            int sourceResID = mRes.Row_ReservationID;
 
 			if (listViewAvailableRooms.CheckedItems.Count <= 0)
 			{
@@ -313,7 +316,7 @@ namespace ElteZo
 			}
 			else
 			{
-                targetRoomTypeID = AppConfig.LITE2WEB.GetProductTypeID(AppConfig.ActiveVenueID, (int)listViewAvailableRooms.CheckedItems[0].Tag);
+                targetRoomTypeID = AppConfig.LITE2WEB.GetProductTypeID(mVenueID, (int)listViewAvailableRooms.CheckedItems[0].Tag);
 				
 				// Ask if need to apply New venue rate
 				bool applyTargetRate = false;
@@ -337,6 +340,10 @@ namespace ElteZo
                     // Apply new rate for reinstate and copy
                     applyTargetRate = true;
                 }
+
+                // Keep the original reservation
+                MemoryStream sourceStrm = new MemoryStream();
+                new BinaryFormatter().Serialize(sourceStrm, mRes);
 
                 // Update the Reservation
 				mRes.ProductID = (int)listViewAvailableRooms.CheckedItems[0].Tag;
@@ -383,8 +390,12 @@ namespace ElteZo
                     if (mVenueID != AppConfig.ActiveVenueID)
                     {
                         int res = -1;
+                        SdlReservation targetRes = mRes;
 
                         // Cancel Reservation
+                        sourceStrm.Position = 0;
+                        mRes = (SdlReservation)new BinaryFormatter().Deserialize(sourceStrm);
+                        mRes.WebUpdated = false;
                         mRes.IsActive = false;
                         mRes.CRS_MustBeCanceled = true;
                         mRes.CancelAmendedDate = System.DateTime.Now;
@@ -405,6 +416,7 @@ namespace ElteZo
                         }
 
                         // Create New Reservation
+                        mRes = targetRes;
                         mRes.Row_ReservationID = -1;
                         mRes.CRS_GroupID = -1;
                         mRes.ReservationID = -1;
@@ -433,7 +445,7 @@ namespace ElteZo
                     if (mVenueID != AppConfig.ActiveVenueID)
                     {
                         if (mFormType != FormType.Copy)
-                            AppConfig.LITE2WEB.CancelAllTransactions( mRes.Row_ReservationID, "Moved reservation to other venue", 
+                            AppConfig.LITE2WEB.CancelAllTransactions( sourceResID, "Moved reservation to other venue", 
                                 SdlCache.ActiveUser.UserID, false, false);
                     }
 
