@@ -63,7 +63,7 @@ namespace ElteZo
             TimeEditingControl ctl =
                 DataGridView.EditingControl as TimeEditingControl;
 
-            if (this.Value == null)
+            if (this.Value == null || this.Value is DBNull)
             {
                 ctl.Value = (DateTime)this.DefaultNewRowValue;
             }
