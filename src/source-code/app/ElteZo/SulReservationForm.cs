@@ -457,7 +457,8 @@ namespace ElteZo
 
         private void buttonCalculateDeposit_Click(object sender, EventArgs e)
         {
-            float tmpF = Convert.ToSingle(textBoxDepositPerc.Text);
+            float tmpF;
+            if (!float.TryParse(textBoxDepositPerc.Text, out tmpF)) return;
             decimal tmpSubTot = (getTotalPayments(true) + getTotalPayments(false)) * -1;
             decimal tmpAcc = mRes.BalanceTotal + tmpSubTot;
             textBoxDepositPerc.Text = Convert.ToString(tmpF);
