@@ -304,6 +304,8 @@ namespace ElteZo
 				{
 					if(mDataTable.Rows[0].ItemArray[0] != DBNull.Value)
 					{
+						MemoryStream vSnapStream = new MemoryStream();
+						new BinaryFormatter().Serialize(vSnapStream,mTran);
 						if(changeValues(mDataTable.Rows[0].ItemArray))
 						{
 							SulWaitDiag vWait = new SulWaitDiag("Saving Changes","Saving");
@@ -325,6 +327,13 @@ namespace ElteZo
 							}
 							else
 							{
+								vSnapStream.Position = 0;
+								SdlTransaction vOld = (SdlTransaction)new BinaryFormatter().Deserialize(vSnapStream);
+								mTran.Quantity = vOld.Quantity;
+								mTran.DateEffective = vOld.DateEffective;
+								mTran.BankDate = vOld.BankDate;
+								mTran.Comments = vOld.Comments;
+								mTran.Amount = vOld.Amount;
 								vWait.kill();
 								Cursor = Cursors.Default;
 							}
