@@ -136,6 +136,7 @@ namespace ElteZo
 			{
 				MemoryStream mStream = new MemoryStream(mBytes);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter mFormater = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				mFormater.Binder = new SdlDefault.SdlDataBinder();
 
 				mAccounts = (SdlAccount[])mFormater.Deserialize(mStream);
 			}
@@ -444,6 +445,7 @@ namespace ElteZo
                     {
                         MemoryStream mStream = new MemoryStream(mBytes);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter mFormater = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        mFormater.Binder = new SdlDefault.SdlDataBinder();
 
                         mReport = (ArrayList)mFormater.Deserialize(mStream);
                     }
