@@ -39,6 +39,7 @@ namespace ElteZo
 						{
 							mStream = new MemoryStream(barr);
 							formatter = new BinaryFormatter();
+							formatter.Binder = new SdlDefault.SdlDataBinder();
 							mVenues = new SdlVenue[1];
 							mVenues[0] = (SdlVenue)formatter.Deserialize(mStream);
 							mStream.Close();
@@ -50,6 +51,7 @@ namespace ElteZo
 						{
 							mStream = new MemoryStream(barr);
 							formatter = new BinaryFormatter();
+							formatter.Binder = new SdlDefault.SdlDataBinder();
 							mVenues = (SdlVenue[])formatter.Deserialize(mStream);
 							mStream.Close();
 						}
@@ -73,6 +75,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mRooms = (SdlRoom[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -95,6 +98,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mRoomTypes = (SdlRoomType[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -117,6 +121,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mProducts = (SdlProduct[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -223,6 +228,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mProductTypes = (SdlProductType[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -239,6 +245,7 @@ namespace ElteZo
 						newObject.Levy2Applied = false;
 						MemoryStream mStreamp = new MemoryStream();
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						formatter.Serialize(mStreamp, newObject);
 						barr = mStreamp.ToArray();
 						mStreamp.Close();
@@ -270,6 +277,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mReferrals = (SdlReferral[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -292,6 +300,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mContactText1 = (SdContactText1[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -314,6 +323,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mContactText2 = (SdContactText2[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -336,6 +346,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mReservationTexts = (SdReservationText[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -358,6 +369,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mRateNames = (SdhRateName[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}
@@ -380,6 +392,7 @@ namespace ElteZo
 					{
 						mStream = new MemoryStream(barr);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						mCountries = (SdlCountry[])formatter.Deserialize(mStream);
 						mStream.Close();
 					}

@@ -161,6 +161,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 mQuote = (SdhQuote)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -178,6 +179,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 mContact = (SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -1094,6 +1096,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 al = (ArrayList)binFormatter.Deserialize(mem);
 
                 if (al != null)
@@ -1623,6 +1626,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     mContact = (SdlContact)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -1641,6 +1645,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     mContact = (SdlContact)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -2019,6 +2024,7 @@ namespace ElteZo
                     {
                         mem = new System.IO.MemoryStream(dataBuffer);
                         binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        binFormatter.Binder = new SdlDataBinder();
                         mContact = (SdlContact)binFormatter.Deserialize(mem);
                         mem.Close();
                     }
@@ -2338,6 +2344,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 lCont =(SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -2364,6 +2371,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     lAcc = (SdlAccount)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -2375,6 +2383,7 @@ namespace ElteZo
                     {
                         System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        lBinFormatter.Binder = new SdlDataBinder();
                         lContList = (SdlContact[])lBinFormatter.Deserialize(lMem);
                         lMem.Close();
                     }
@@ -2385,6 +2394,7 @@ namespace ElteZo
                         {
                             System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                            lBinFormatter.Binder = new SdlDataBinder();
                             lCont = (SdlContact)lBinFormatter.Deserialize(lMem);
                             lMem.Close();
                         }
@@ -2404,6 +2414,7 @@ namespace ElteZo
                     {
                         System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        lBinFormatter.Binder = new SdlDataBinder();
                         lCont = (SdlContact)lBinFormatter.Deserialize(lMem);
                         lMem.Close();
                     }
@@ -2528,6 +2539,7 @@ namespace ElteZo
                 {
                     System.IO.MemoryStream lMem = new System.IO.MemoryStream(ba);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormmater = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    lBinFormmater.Binder = new SdlDataBinder();
                     mCompanyRates = (List<SdlAccount.AccountRateNames>)lBinFormmater.Deserialize(lMem);
                     lMem.Close();
 
@@ -3036,6 +3048,7 @@ namespace ElteZo
             {
                 System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                lBinFormatter.Binder = new SdlDataBinder();
                 ua = (SdlUser[])lBinFormatter.Deserialize(lMem);
                 lMem.Close();
                 foreach (var item in ua)
@@ -3063,6 +3076,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 lTransArray = (List<SdlQuoteTransaction>)binFormatter.Deserialize(mem);
                 mem.Close();
             }

@@ -32,7 +32,7 @@ namespace ElteZo
 				MessageBox.Show("Invoice " + pInvoiceID + " could not be loaded !", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return;
 			}
-			SdlInvoice lInvoice = (SdlInvoice)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+			SdlInvoice lInvoice = (SdlInvoice)new BinaryFormatter { Binder = new SdlDefault.SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			mRes = pRes;
 			write(false, pInvoiceID.ToString(), lInvoice.DateCreated, lInvoice.AccountID, lInvoice.ContactID, lInvoice.Transactions, "Invoice_" + pInvoiceID + ".pdf");
 		}
@@ -98,12 +98,12 @@ namespace ElteZo
 			byte[] lBuffer = null;
 			if (pAccountID > 0 && SdlDefault.AppConfig.LITE2WEB.LoadAccount(pAccountID, ref lBuffer))
 			{
-				SdlAccount lAccount = (SdlAccount)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				SdlAccount lAccount = (SdlAccount)new BinaryFormatter { Binder = new SdlDefault.SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 				return lAccount.CompanyName + "\n" + lAccount.PostalAddress + "\n" + lAccount.PostalAddresCity + " " + lAccount.PostalAddressCode + "\nVAT No: " + lAccount.TaxNumber;
 			}
 			SdlContact lContact = mRes.Contacts == null ? null : Array.Find(mRes.Contacts, c => c != null && c.Row_ContactID == pContactID);
 			if (lContact == null && SdlDefault.AppConfig.LITE2WEB.LoadContact(pContactID, ref lBuffer))
-				lContact = (SdlContact)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				lContact = (SdlContact)new BinaryFormatter { Binder = new SdlDefault.SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			if (lContact == null) lContact = mRes.GetMainContact();
 			return lContact.GetTitleNameSurname() + "\n" + lContact.Address + "\n" + lContact.AddressCity + " " + lContact.AddressCode;
 		}

@@ -221,6 +221,7 @@ namespace ElteZo
                     {
                         MemoryStream memStream = new MemoryStream(this.dataBuffer);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binInFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        binInFormatter.Binder = new SdlDataBinder();
                         SdlContact sdlContact = (SdlContact)binInFormatter.Deserialize(memStream);
                         memStream.Close();
                         mRes.addContact(sdlContact);
@@ -249,6 +250,7 @@ namespace ElteZo
                 {
                     MemoryStream memStream = new MemoryStream(this.dataBuffer);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binInFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binInFormatter.Binder = new SdlDataBinder();
                     mRes = (SdlReservation)binInFormatter.Deserialize(memStream);
                     memStream.Close();
                 }
@@ -516,6 +518,7 @@ namespace ElteZo
                  {
                      MemoryStream memStream = new MemoryStream(dtBuffer);
                      System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binInFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                     binInFormatter.Binder = new SdlDataBinder();
                      mCompanyRates = (List<SdlAccount.AccountRateNames>)binInFormatter.Deserialize(memStream);
                      memStream.Close();
                  }

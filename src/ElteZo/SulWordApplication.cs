@@ -65,6 +65,7 @@ namespace ElteZo
 					{
 						mem = new MemoryStream(var);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						this.mReses = (SPMS2CRS.SdlReservation[])formatter.Deserialize(mem);
 					}
 				}
@@ -86,6 +87,7 @@ namespace ElteZo
 					{
 						mem = new MemoryStream(var);
 						formatter = new BinaryFormatter();
+						formatter.Binder = new SdlDefault.SdlDataBinder();
 						this.mTrans = (SPMS2CRS.SdlTransaction[])formatter.Deserialize(mem);
 						mem.Close();
 					}
@@ -361,6 +363,7 @@ namespace ElteZo
 				{
 					mem = new MemoryStream(var);
 					formatter = new BinaryFormatter();
+					formatter.Binder = new SdlDefault.SdlDataBinder();
 					this.mBookBy = (SPMS2CRS.SdlAccount)formatter.Deserialize(mem);
 					int cId = SdlDefault.AppConfig.LITE2WEB.GetAccountContactRowContactID(bookById, this.mRes.BookedByContactPerson);
 					if (cId > 0)
@@ -369,6 +372,7 @@ namespace ElteZo
 						{
 							mem = new MemoryStream(var);
 							formatter = new BinaryFormatter();
+							formatter.Binder = new SdlDefault.SdlDataBinder();
 							this.mBookByContact = (SPMS2CRS.SdlContact)formatter.Deserialize(mem);
 						}
 					}
@@ -380,6 +384,7 @@ namespace ElteZo
 				{
 					mem = new MemoryStream(var);
 					formatter = new BinaryFormatter();
+					formatter.Binder = new SdlDefault.SdlDataBinder();
 					this.mPayBy = (SPMS2CRS.SdlAccount)formatter.Deserialize(mem);
 				}
 			}

@@ -31,7 +31,7 @@ namespace ElteZo
 
 		private static object deserialize(byte[] pBuffer)
 		{
-			return new BinaryFormatter().Deserialize(new MemoryStream(pBuffer));
+			return new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(pBuffer));
 		}
 
 		/// <summary>The account's name, or else the guest's, the invoice is made out to.</summary>

@@ -29,12 +29,12 @@ namespace ElteZo
 			listViewQuotes.BeginUpdate();
 			listViewQuotes.Items.Clear();
 			if (AppConfig.LITE2WEB.LoadQuotes(AppConfig.ActiveVenueID, mIsWaitlist, ref lBuffer))
-				foreach (SdhQuote lQuote in (SdhQuote[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)))
+				foreach (SdhQuote lQuote in (SdhQuote[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)))
 				{
 					string lGuest = "";
 					lBuffer = null;
 					if (AppConfig.LITE2WEB.LoadContact(lQuote.ContactID, ref lBuffer))
-						lGuest = ((SdlContact)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer))).getDisplayName();
+						lGuest = ((SdlContact)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer))).getDisplayName();
 					ListViewItem lItem = new ListViewItem(lQuote.QuoteID.ToString());
 					lItem.SubItems.Add(lGuest);
 					lItem.SubItems.Add(lQuote.GroupName);

@@ -30,7 +30,7 @@ namespace ElteZo
 			byte[] lBuffer = null;
 			if (AppConfig.LITE2WEB.LoadAccount(pAccountID, ref lBuffer))
 			{
-				mAccount = (SdlAccount)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				mAccount = (SdlAccount)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 				mContacts.AddRange(LoadContacts(pAccountID));
 			}
 			else
@@ -56,7 +56,7 @@ namespace ElteZo
 		{
 			byte[] lBuffer = null;
 			if (!AppConfig.LITE2WEB.LoadAllAccountContacts(pAccountID, ref lBuffer)) return new SdlContact[0];
-			return (SdlContact[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+			return (SdlContact[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 		}
 
 		private void showAccount()
@@ -75,7 +75,7 @@ namespace ElteZo
 			List<SdlAccount.AccountRateNames> lRates = new List<SdlAccount.AccountRateNames>();
 			byte[] lBuffer = null;
 			if (mAccount.Row_AccountID > 0 && AppConfig.LITE2WEB.GetAccountRateNamesForReser(mAccount.CompanyName, AppConfig.ChannelID, AppConfig.ActiveVenueID, AppConfig.ActiveChannel.IsLiteChannel, ref lBuffer))
-				lRates = (List<SdlAccount.AccountRateNames>)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				lRates = (List<SdlAccount.AccountRateNames>)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			comboBoxDefaultRate.Items.Add(new AppConfig.ComboBoxItem { ID = -1, DisplayText = "<None>" });
 			comboBoxDefaultRate.SelectedIndex = 0;
 			foreach (SdhRateName lName in SdlCache.RateNames ?? new SdhRateName[0])

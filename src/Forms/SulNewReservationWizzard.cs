@@ -136,7 +136,7 @@ namespace ElteZo
 			int lTypeID = ((AppConfig.ComboBoxItem)comboBoxRoomType.SelectedItem).ID;
 			byte[] lBuffer = null;
 			if (AppConfig.LITE2WEB.GetAvailableRooms(AppConfig.ActiveVenueID, dateTimePickerArrival.Value.Date, dateTimePickerDeparture.Value.Date, ref lBuffer))
-				foreach (SdlVenues.availProd lRoom in (ArrayList)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)))
+				foreach (SdlVenues.availProd lRoom in (ArrayList)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)))
 				{
 					if (lTypeID > 0 && lRoom.ProductTypeID != lTypeID) continue;
 					ListViewItem lItem = new ListViewItem(new string[] { lRoom.ProductName + " - " + lRoom.ProductTypeName, "", "" });
@@ -191,7 +191,7 @@ namespace ElteZo
 			SdhRate lRate = new SdhRate();
 			byte[] lBuffer = null;
 			if (lRateNameID > 0 && AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenueID, AppConfig.ChannelID, lArrive.Month, lArrive.Year, lRateNameID, ref lBuffer))
-				lRate = (SdhRate)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				lRate = (SdhRate)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			foreach (ListViewItem lItem in listViewRooms.CheckedItems)
 			{
 				SdlVenues.availProd lRoom = (SdlVenues.availProd)lItem.Tag;

@@ -322,7 +322,7 @@ namespace ElteZo
 
 		private static object deserialize(byte[] pBuffer)
 		{
-			return new BinaryFormatter().Deserialize(new MemoryStream(pBuffer));
+			return new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(pBuffer));
 		}
 
 		/// <summary>The active reservations of the venue that overlap the period and meet the condition.</summary>

@@ -37,7 +37,7 @@ namespace ElteZo
 		{
 			byte[] lBuffer = null;
 			if (!AppConfig.LITE2WEB.LoadContact(pContactID, ref lBuffer)) AppConfig.LITE2WEB.LoadContact(-1, ref lBuffer);
-			return (SdlContact)new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+			return (SdlContact)new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 		}
 
 		private void findContacts()
@@ -47,7 +47,7 @@ namespace ElteZo
 			if (mAccountID > 0)
 				lFound = Array.FindAll(SulAccountForm.LoadContacts(mAccountID), c => c.getDisplayName().IndexOf(textBoxFind.Text.Trim(), StringComparison.CurrentCultureIgnoreCase) >= 0);
 			else if (AppConfig.LITE2WEB.FindContacts(textBoxFind.Text, AppConfig.ActiveChannel.IsLiteChannel, AppConfig.ChannelID, AppConfig.ActiveVenueID, ref lBuffer))
-				lFound = (SdlContact[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer));
+				lFound = (SdlContact[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer));
 			listViewContacts.BeginUpdate();
 			listViewContacts.Items.Clear();
 			foreach (SdlContact lContact in lFound)

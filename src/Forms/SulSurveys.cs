@@ -20,7 +20,7 @@ namespace ElteZo
 			List<SdlReservation> lDeparted = new List<SdlReservation>();
 			byte[] lBuffer = null;
 			if (AppConfig.LITE2WEB.LoadAllReservations(DateTime.MinValue, DateTime.Today, AppConfig.ActiveVenueID, ref lBuffer))
-				foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)))
+				foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)))
 					if (lRes.IsActive && !lRes.IsTempStorage && lRes.DateDeparture.Date <= DateTime.Today
 						&& (pContactID <= 0 || (lRes.Contacts != null && Array.Exists(lRes.Contacts, c => c != null && c.Row_ContactID == pContactID))))
 						lDeparted.Add(lRes);

@@ -29,7 +29,7 @@ namespace ElteZo
 				foreach (SdlVenue lVenue in SdlCache.Venues)
 				{
 					if (!SdlDefault.AppConfig.LITE2WEB.LoadAllReservations(DateTime.MinValue, DateTime.MaxValue, lVenue.VenueID, ref lData)) continue;
-					foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter().Deserialize(new MemoryStream(lData)))
+					foreach (SdlReservation lRes in (SdlReservation[])new BinaryFormatter { Binder = new SdlDefault.SdlDataBinder() }.Deserialize(new MemoryStream(lData)))
 					{
 						if (!lRes.IsActive || !lRes.IsTempStorage) continue;
 						ListViewItem lItem = new ListViewItem(lRes.Row_ReservationID.ToString());

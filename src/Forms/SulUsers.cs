@@ -24,7 +24,7 @@ namespace ElteZo
 			listViewUsers.BeginUpdate();
 			listViewUsers.Items.Clear();
 			if (AppConfig.LITE2WEB.loadAllvenueUsers(AppConfig.ActiveVenueID, ref lBuffer))
-				foreach (SdlUser lUser in (SdlUser[])new BinaryFormatter().Deserialize(new MemoryStream(lBuffer)))
+				foreach (SdlUser lUser in (SdlUser[])new BinaryFormatter { Binder = new SdlDataBinder() }.Deserialize(new MemoryStream(lBuffer)))
 				{
 					ListViewItem lItem = new ListViewItem(lUser.DisplayName);
 					lItem.SubItems.Add(lUser.HasAdminRights ? "Yes" : "No");

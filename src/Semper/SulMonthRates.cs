@@ -101,6 +101,7 @@ namespace ElteZo
 				{
 					oMemStream = new MemoryStream(oSerialised);
 					oBinaryFormatter = new BinaryFormatter();
+					oBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mMonthRates = (SPMS2CRS.SdhRate) oBinaryFormatter.Deserialize(oMemStream);
 					oMemStream.Close();
 
@@ -892,6 +893,7 @@ namespace ElteZo
 				{
 					oMemStream = new MemoryStream(oSerialised);
 					oBinaryFormatter = new BinaryFormatter();
+					oBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mMonthRates = (SPMS2CRS.SdhRate) oBinaryFormatter.Deserialize(oMemStream);
 					oMemStream.Close();
 				}
@@ -1600,6 +1602,7 @@ namespace ElteZo
 				{
 					oMemStream = new MemoryStream(oSerialised);
 					oBinaryFormatter = new BinaryFormatter();
+					oBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mMonthRates = (SPMS2CRS.SdhRate)oBinaryFormatter.Deserialize(oMemStream);
 					oMemStream.Close();
 

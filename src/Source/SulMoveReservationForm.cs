@@ -75,6 +75,7 @@ namespace ElteZo
 
             System.IO.MemoryStream memStrm = new System.IO.MemoryStream(dataBuffer);
             BinaryFormatter binForm = new BinaryFormatter();
+            binForm.Binder = new SdlDataBinder();
             mRes = (SdlReservation)binForm.Deserialize(memStrm);
 
             // Set the Arrival Date
@@ -284,6 +285,7 @@ namespace ElteZo
 			
 			System.IO.MemoryStream memStrm = new System.IO.MemoryStream(dataBuffer);
 			BinaryFormatter binForm = new BinaryFormatter();
+			binForm.Binder = new SdlDataBinder();
 			ArrayList availRooms = (ArrayList)binForm.Deserialize(memStrm);
 
 			// Populate list
@@ -470,6 +472,7 @@ namespace ElteZo
                             {
                                 memStrm = new MemoryStream(dataBuffer);
                                 binForm = new BinaryFormatter();
+                                binForm.Binder = new SdlDataBinder();
                                 rates = (SdhRate)binForm.Deserialize(memStrm);
                                 memStrm.Close();
                             }
@@ -481,6 +484,7 @@ namespace ElteZo
                             {
                                 memStrm = new MemoryStream(dataBuffer);
                                 binForm = new BinaryFormatter();
+                                binForm.Binder = new SdlDataBinder();
                                 rates = (SdhRate)binForm.Deserialize(memStrm);
                                 memStrm.Close();
                             }

@@ -1416,6 +1416,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf1 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf1.Binder = new SdlDataBinder();
 				mRooms = (SPMS2CRS.SdlRoom[])bf1.Deserialize(ms);
 				ms.Close();
 			
@@ -1474,6 +1475,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf1 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf1.Binder = new SdlDataBinder();
 				mReservations = (SPMS2CRS.SdlReservation[])bf1.Deserialize(ms);
 				ms.Close();
 			}
@@ -2216,6 +2218,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms1 = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf9 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf9.Binder = new SdlDataBinder();
 				allocs = (SPMS2CRS.SdlAllocation[])bf9.Deserialize(ms1);
 				ms1.Close();
 			}
@@ -2778,6 +2781,7 @@ namespace ElteZo
 					{
 						ms = new System.IO.MemoryStream( data );
 						bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+						bf.Binder = new SdlDataBinder();
 						transArr = (SdlTransaction[]) bf.Deserialize( ms );
 						ms.Close();
 					}
@@ -2952,6 +2956,7 @@ namespace ElteZo
 								{
 									ms = new System.IO.MemoryStream( data );
 									bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+									bf.Binder = new SdlDataBinder();
 									transArr = (SdlTransaction[]) bf.Deserialize( ms );
 									ms.Close();
 								}

@@ -602,6 +602,7 @@ namespace ElteZo
                 {
                     stream = new System.IO.MemoryStream(result);
                     formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter.Binder = new SdlDefault.SdlDataBinder();
                     mTransList = (SdlTransaction[])formatter.Deserialize(stream);
                     stream.Close();
                 }
@@ -612,6 +613,7 @@ namespace ElteZo
                 {
                     stream = new System.IO.MemoryStream(result);
                     formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    formatter.Binder = new SdlDefault.SdlDataBinder();
                     mTransList = (SdlTransaction[])formatter.Deserialize(stream);
                     stream.Close();
                 }

@@ -164,6 +164,7 @@ namespace ElteZo
             {
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                deserializer.Binder = new SdlDefault.SdlDataBinder();
                 tranData = (System.Collections.ArrayList)deserializer.Deserialize(memoryStream);
             }
             if (tranData != null)

@@ -200,6 +200,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream memStream = new System.IO.MemoryStream(dataBuffer);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				mGroupResers = (SdlReservation[])binaryFormatter.Deserialize(memStream);
 				if (mGroupResers != null)
 				{
@@ -777,6 +778,7 @@ namespace ElteZo
 					if (SdlDefault.AppConfig.LITE2WEB.DownloadVenueMonthRates(SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ActiveChannel.ChannelID,lRes.DateArrival.Month,lRes.DateArrival.Year,lRes.RateNameID, ref dataBuffer)) {
 						System.IO.MemoryStream memStream = new System.IO.MemoryStream(dataBuffer);
 						System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+						binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 						lRate = (SdhRate)binaryFormatter.Deserialize(memStream);
 						memStream.Close();
 					}
@@ -1294,6 +1296,7 @@ namespace ElteZo
 				if (SdlDefault.AppConfig.LITE2WEB.LoadGroupResTrans(pRes.CRS_GroupID,out lDataBuffer)) {
 					lMemStreamIn = new System.IO.MemoryStream(lDataBuffer);
 					lBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					lBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lResTransArray = (SdlTransaction[])lBinaryFormatter.Deserialize(lMemStreamIn);
 					lMemStreamIn.Close();
 				}
@@ -1301,6 +1304,7 @@ namespace ElteZo
 				if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(pRes.Row_ReservationID,out lDataBuffer)) {
 					lMemStreamIn = new System.IO.MemoryStream(lDataBuffer);
 					lBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					lBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lResTransArray = (SdlTransaction[])lBinaryFormatter.Deserialize(lMemStreamIn);
 					lMemStreamIn.Close();
 				}
@@ -1516,10 +1520,12 @@ namespace ElteZo
 			if (lConfirmationCode == 1) {
 				memStream = new System.IO.MemoryStream(dataBuffer);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 				memStream.Close();
 				memStream = new System.IO.MemoryStream(lResListBuffer);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 				memStream.Close();
 			} else {
@@ -1527,10 +1533,12 @@ namespace ElteZo
 				if (lConfirmationCode == 3) {
 					memStream = new System.IO.MemoryStream(dataBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 					memStream = new System.IO.MemoryStream(lResListBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 					if (!string.IsNullOrEmpty(lErrString))
@@ -1566,10 +1574,12 @@ namespace ElteZo
 						} else {
 							memStream = new System.IO.MemoryStream(dataBuffer);
 							binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 							lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 							memStream.Close();
 							memStream = new System.IO.MemoryStream(lResListBuffer);
 							binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 							mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 							memStream.Close();
 						}
@@ -1662,6 +1672,7 @@ namespace ElteZo
 					SdlDefault.AppConfig.ActiveChannel.IsLiteChannel, ref lBuffer)) {
 					memStream = new System.IO.MemoryStream(lBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mCompanyRates = (List<SdlAccount.AccountRateNames>)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 				} else

@@ -65,6 +65,7 @@ namespace ElteZo {
             if (AppConfig.LITE2WEB.GetAvailableRooms(AppConfig.ActiveVenueID, this.dateTimePickerArrivalDate.Value.Date, this.dateTimePickerDepartureDate.Value.Date, ref ret)) {
                 MemoryStream ms = new MemoryStream(ret);
                 BinaryFormatter bf1 = new BinaryFormatter();
+                bf1.Binder = new SdlDataBinder();
                 DBret = (ArrayList)bf1.Deserialize(ms);
             }
 
@@ -683,6 +684,7 @@ namespace ElteZo {
                 if (AppConfig.LITE2WEB.DownloadVenueMonthRates(AppConfig.ActiveVenueID, AppConfig.ActiveChannel.ChannelID, this.dateTimePickerArrivalDate.Value.Month, this.dateTimePickerArrivalDate.Value.Year, ((AppConfig.ComboBoxItem)this.comboBoxRate.SelectedItem).ID,ref ret)) {
                     MemoryStream ms = new MemoryStream(ret);
                     BinaryFormatter bf1 = new BinaryFormatter();
+                    bf1.Binder = new SdlDataBinder();
                     retRate = (SdhRate)bf1.Deserialize(ms);
                     ms.Close();
                 }
@@ -882,6 +884,7 @@ namespace ElteZo {
             if (AppConfig.LITE2WEB.GetAccountRateNamesForReser(this.textBoxBookedBy.Text, AppConfig.ActiveChannel.ChannelID, AppConfig.ActiveVenueID, AppConfig.ActiveChannel.IsLiteChannel, ref ret)) {
                 ms = new MemoryStream(ret);
                 bf1 = new BinaryFormatter();
+                bf1.Binder = new SdlDataBinder();
                 mCompanyRates = (List<SdlAccount.AccountRateNames>)bf1.Deserialize(ms);
                 ms.Close();
             } else mCompanyRates = new List<SdlAccount.AccountRateNames>();

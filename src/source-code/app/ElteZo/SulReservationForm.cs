@@ -167,6 +167,7 @@ namespace ElteZo
                     {
                         stream = new MemoryStream(dataBuffer);
                         objSerializer = new BinaryFormatter();
+                        objSerializer.Binder = new SdlDefault.SdlDataBinder();
                         mRes = (SdlReservation)objSerializer.Deserialize(stream);
                         stream.Close();
                         mReservationStatusID = selStatus;
@@ -174,6 +175,7 @@ namespace ElteZo
                         {
                             stream = new MemoryStream(dataBufferWarnings);
                             objSerializer = new BinaryFormatter();
+                            objSerializer.Binder = new SdlDefault.SdlDataBinder();
                             mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)objSerializer.Deserialize(stream);
                             stream.Close();
                         }
@@ -182,6 +184,7 @@ namespace ElteZo
                     {
                         stream = new MemoryStream(dataBuffer);
                         objSerializer = new BinaryFormatter();
+                        objSerializer.Binder = new SdlDefault.SdlDataBinder();
                         mRes = (SdlReservation)objSerializer.Deserialize(stream);
                         stream.Close();
                         mReservationStatusID = mRes.ReservationStatusID;
@@ -189,6 +192,7 @@ namespace ElteZo
                         {
                             stream = new MemoryStream(dataBufferWarnings);
                             objSerializer = new BinaryFormatter();
+                            objSerializer.Binder = new SdlDefault.SdlDataBinder();
                             mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)objSerializer.Deserialize(stream);
                             stream.Close();
                         }
@@ -234,6 +238,7 @@ namespace ElteZo
                             {
                                 stream = new MemoryStream(dataBuffer);
                                 objSerializer = new BinaryFormatter();
+                                objSerializer.Binder = new SdlDefault.SdlDataBinder();
                                 mRes = (SdlReservation)objSerializer.Deserialize(stream);
                                 stream.Close();
                                 mReservationStatusID = 4;
@@ -241,6 +246,7 @@ namespace ElteZo
                                 {
                                     stream = new MemoryStream(dataBufferWarnings);
                                     objSerializer = new BinaryFormatter();
+                                    objSerializer.Binder = new SdlDefault.SdlDataBinder();
                                     mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)objSerializer.Deserialize(stream);
                                     stream.Close();
                                 }
@@ -299,6 +305,7 @@ namespace ElteZo
                 {
                     MemoryStream stream = new MemoryStream(dataBuffer);
                     BinaryFormatter objSerializer = new BinaryFormatter();
+                    objSerializer.Binder = new SdlDefault.SdlDataBinder();
                     tmpRate = (SdhRate)objSerializer.Deserialize(stream);
                     stream.Close();
                 }
