@@ -142,6 +142,28 @@ namespace ElteZo.Tests
 			Assert.False(AppConfig.LITE2WEB.LoadQuote(1, ref lBuffer));
 			Assert.True(AppConfig.LITE2WEB.LoadGroup(lBooked + 1, ref lBuffer));
 			Assert.Equal(new[] { "2 2 Walker 1", "3 4 Walker 1" }, des<SdlReservation[]>(lBuffer).Select(r => r.ProductID + " " + r.Adults + " " + r.Contacts[0].LastName + " " + r.VenueID));
+			Assert.True(AppConfig.LITE2WEB.FindContacts("John Walker", true, AppConfig.ChannelID, AppConfig.ActiveVenueID, ref lBuffer));
+			Assert.Single(des<SdlContact[]>(lBuffer));
+		}
+
+		[Fact]
+		public void ARoomTakenWhenAQuoteIsReservedGoesAloneOnTheWaitlist()
+		{
+			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
+			rates();
+			int lGuest = 0;
+			Assert.True(AppConfig.LITE2WEB.SaveContact(ser(new SdlContact { FirstName = "John", LastName = "Walker" }), ref lGuest));
+			Assert.True(AppConfig.LITE2WEB.SaveQuote(ser(new SdhQuote(-1) { VenueID = 1, RateNameID = 1, ContactID = lGuest, GroupName = "Walker Family", DateArrival = Arrive, DateDeparture = Arrive.AddDays(2),
+				AccProducts = new List<SdhQuote.SdhQuoteProduct> { room(1, 2), room(2, 2), room(3, 2) } })));
+			book(1, 1, 1);
+			Dialogs.Run(() => new SuhQuote(1).ShowDialog(), q => q.BeginInvoke((MethodInvoker)delegate { Dialogs.Click("Reserve")(q); }), Dialogs.Click("Waitlist"));
+			Func<bool, string[]> rooms = pWaitlist =>
+			{
+				byte[] lBuffer = null;
+				return AppConfig.LITE2WEB.LoadQuotes(1, pWaitlist, ref lBuffer) ? des<SdhQuote[]>(lBuffer).Select(q => string.Join(",", q.AccProducts.Select(p => p.ProductID))).ToArray() : new string[0];
+			};
+			Assert.Equal(new[] { "1" }, rooms(true));
+			Assert.Empty(rooms(false));
 		}
 
 		[Fact]
@@ -178,6 +200,18 @@ namespace ElteZo.Tests
 			Assert.False(lForm.Visible);
 			lRate = lForm.customRate;
 			Assert.Equal(new object[] { 0m, 900m, 0m, true, false }, new object[] { lRate.UnitPrice, lRate.SingleAdualPrice, lRate.Child1Price, lRate.NoChargeChild1, lRate.ChargeMasterRoom });
+
+			lRate.Initialise();
+			lRate.SingleAdualPrice = 750;
+			lRate.SharingPrice = 600;
+			lForm = new SuhCustomRateForm(new SdhQuote(1) { AccProducts = new List<SdhQuote.SdhQuoteProduct> { room(1, 1), room(2, 2) } }, lRate);
+			Assert.Equal("600", control<TextBox>(lForm, "textBoxSharingRate").Text);
+			Dialogs.Run(() => lForm.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate
+			{
+				control<CheckBox>(f, "checkBoxSharingRate").Checked = true;
+				Dialogs.Click("Cancel")(f);
+			}));
+			Assert.Equal(lRate, lForm.customRate);
 		}
 
 		[Fact]
