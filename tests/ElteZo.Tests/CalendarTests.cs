@@ -218,6 +218,15 @@ namespace ElteZo.Tests
 			click(lCal, 2, 20);
 			Assert.Equal(lSmith.Row_ReservationID, at(lCal).mFolio);
 			Assert.Equal(new[] { "3 Accommodation Room 3 - Family @ R 900.00", "3 Accommodation Room 3 - Family @ R 900.00" }, trans(lSmith.Row_ReservationID).Select(t => t.ProductID + " " + t.Comments));
+			SdlReservation lPast = book(2, (DateTime.Today - Month).Days - 1, 3, "Past"); // arrived two days ago
+			SulMoveReservationForm lMove = new SulMoveReservationForm(lPast.Row_ReservationID, SulMoveReservationForm.FormType.Move);
+			Assert.Equal(lPast.DateArrival, ((DateTimePicker)field(lMove, "dateTimePickerArrivalDate")).Value);
+			Dialogs.Run(() => lMove.ShowDialog(), later(f =>
+			{
+				((ListView)field(f, "listViewAvailableRooms")).Items.Cast<ListViewItem>().Single(i => i.Text == "Room 1 - Double").Checked = true;
+				Dialogs.Click("Move")(f);
+			}), Dialogs.Click("OK"));
+			Assert.Equal(new object[] { 1, lPast.DateArrival, lPast.DateDeparture }, new object[] { load(lPast.Row_ReservationID).ProductID, load(lPast.Row_ReservationID).DateArrival, load(lPast.Row_ReservationID).DateDeparture });
 
 			point(lCal, 1, 10);
 			lSeen = menu(lCal, "menuItemCopyRes", later(f =>
@@ -275,10 +284,13 @@ namespace ElteZo.Tests
 
 			TestStart.SignIn(TestStart.CrsChannel, 3, TestStart.CrsAdmin); // CRS: moved to a room at the other venue
 			SdlReservation lCamper = book(6, 10, 2, "Camper");
+			AppConfig.LITE2WEB.ChargeAccommodation1(ser(lCamper), true, false, false, 3, 2, 2, 0, 0, "", "", 0, 0, 0, 0, "R", out lMessage);
+			AppConfig.LITE2WEB.TransmitReservations(3);
 			lCal = calendar(out lMain);
 			point(lCal, 0, 10);
 			lSeen = menu(lCal, "menuItem1", later(f =>
 			{
+				((DateTimePicker)field(f, "dateTimePickerArrivalDate")).Value = Month.AddDays(19);
 				ComboBox lVenues = (ComboBox)field(f, "comboBoxVenues");
 				lVenues.SelectedItem = lVenues.Items.Cast<AppConfig.ComboBoxItem>().Single(i => i.ID == 2);
 				((ListView)field(f, "listViewAvailableRooms")).Items.Cast<ListViewItem>().Single(i => i.Text == "Chalet B - Chalet").Checked = true;
@@ -286,6 +298,9 @@ namespace ElteZo.Tests
 			}), Dialogs.Click("No"), Dialogs.Click("OK"));
 			SdlReservation lMoved = load(lCamper.Row_ReservationID + 1);
 			Assert.Equal(new object[] { false, "Chalet B - Chalet", 2, "Camper" }, new object[] { load(lCamper.Row_ReservationID).IsActive, lMoved.ProductTypeName, lMoved.VenueID, lMoved.GetMainContact().LastName });
+			SdlReservation lOriginal = load(lCamper.Row_ReservationID);
+			Assert.Equal(new object[] { 6, "Tent 1 - Tent", Month.AddDays(9), Month.AddDays(11), false }, new object[] { lOriginal.ProductID, lOriginal.ProductTypeName, lOriginal.DateArrival, lOriginal.DateDeparture, lOriginal.WebUpdated });
+			Assert.Equal(new[] { "900.00 True", "900.00 True", "-900.00 True", "-900.00 True" }, trans(lCamper.Row_ReservationID).Select(t => t.Amount.ToString("0.00") + " " + t.IsCancelled));
 			lMain.Close();
 		}
 
@@ -390,9 +405,13 @@ namespace ElteZo.Tests
 		public void AClickFindsTheRoomAndDayOfItsCellAsTheViewShowsThem()
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
-			SdlReservation lRes = book(2, 10, 2, "Smith");
+			SdlReservation lRes = book(2, 10, 2, "Smith"), lUnallocated = book(2, 14, 1, "Jones");
+			lUnallocated.ProductID = 0;
+			int lID = lUnallocated.Row_ReservationID;
+			AppConfig.LITE2WEB.SaveReservation(ser(lUnallocated), SdlCache.ActiveUser.Held_UserID, ref lID);
 			SulMainForm lMain;
 			SulCalndrControl lCal = calendar(out lMain);
+			Assert.StartsWith("New Reservation", click(lCal, 1, 14).Single());
 			Assert.StartsWith("Reservation Details - Folio #" + lRes.Row_ReservationID + " - Ann Smith", click(lCal, 1, 11).Single());
 			Assert.Equal(new object[] { 4, lRes.Row_ReservationID, "Room 2", 2, Month.AddDays(10) }, new object[] { (int)at(lCal).mRetval, at(lCal).mFolio, at(lCal).mRmName, at(lCal).mRmID, at(lCal).mDateArr });
 			Assert.StartsWith("New Reservation", click(lCal, 1, 12).Single());
@@ -419,16 +438,20 @@ namespace ElteZo.Tests
 		public void ARoomTheVenueBlockedOpensNothingAndAReservationNotToMoveCannotBeMoved()
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
-			SdlReservation lBlock = book(2, 10, 2, null, 77), lVenues = book(3, 10, 2, "Venue", 78), lFixed = book(1, 10, 2, "Fixed");
+			SdlReservation lBlock = book(2, 10, 2, null, 77), lEmpty = book(1, 20, 1, null, 79), lVenues = book(3, 10, 2, "Venue", 78), lFixed = book(1, 10, 2, "Fixed");
 			lFixed.NoMove = true;
+			lEmpty.Contacts = new SdlContact[0]; // a room the venue blocked, sent without contacts
 			int lID = lFixed.Row_ReservationID;
 			AppConfig.LITE2WEB.SaveReservation(ser(lFixed), SdlCache.ActiveUser.Held_UserID, ref lID);
+			AppConfig.LITE2WEB.SaveReservation(ser(lEmpty), SdlCache.ActiveUser.Held_UserID, ref lID);
 			Assert.Equal(new[] { true, false, false, false }, new[] { lBlock.Row_ReservationID, lVenues.Row_ReservationID, lFixed.Row_ReservationID, -1 }.Select(AppConfig.LITE2WEB.IsReservationBlockedRoom));
 			SulMainForm lMain;
 			SulCalndrControl lCal = calendar(out lMain);
 			Assert.Empty(click(lCal, 1, 11));
 			Assert.Equal(new object[] { 4, lBlock.Row_ReservationID }, new object[] { (int)at(lCal).mRetval, at(lCal).mFolio });
 			Assert.StartsWith("Reservation Details - Folio #" + lVenues.Row_ReservationID, click(lCal, 2, 11).Single());
+			Assert.Empty(click(lCal, 0, 20));
+			Assert.Equal(lEmpty.Row_ReservationID, at(lCal).mFolio);
 			point(lCal, 0, 10);
 			Assert.Equal(new[] { true, false }, new[] { ((MenuItem)field(lCal, "menuItemMove")).Visible, ((MenuItem)field(lCal, "menuItemMove")).Enabled });
 			lMain.Close();

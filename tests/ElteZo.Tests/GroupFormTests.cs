@@ -197,6 +197,20 @@ namespace ElteZo.Tests
 		}
 
 		[Fact]
+		public void CancellingTheGroupLeavesTheMemberAndTheMasterWhoseRefundIsDeclinedActive()
+		{
+			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
+			SdlReservation lMaster = res("Jane", 1, 0), lJohn = res("John", 2, lMaster.Row_ReservationID);
+			res("Ann", 3, lMaster.Row_ReservationID);
+			trans(lMaster, -300, "Deposit", 2);
+			trans(lJohn, -1000, "Deposit", 2);
+			SulGroupForm lForm = open(lMaster);
+			run(() => call(lForm, "buttonCancelGroup_Click"), Dialogs.Click("Yes"), type("textBoxReason", "Wedding called off", "OK"), Dialogs.Click("Yes"), Dialogs.Click("Close"), Dialogs.Click("Close"));
+			Assert.Equal(new[] { "active", "active", "Wedding called off" }, group(lMaster.Row_ReservationID).Select(r => r.IsActive ? "active" : r.CancelReason));
+			Assert.Equal(new[] { true, true, false }, lForm.GroupReservationStatuses.Select(r => r.IsActive));
+		}
+
+		[Fact]
 		public void AReservationHeldOnAnotherUsersScreenLeavesTheGroupScreenDisabledUntilTakenOver()
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
@@ -209,6 +223,7 @@ namespace ElteZo.Tests
 			List<string> lSeen = run(() => lForm = open(lMaster), Dialogs.Click("No"));
 			Assert.Contains(lSeen, s => s.Contains("Folio #" + lMaster.Row_ReservationID + " is open on the screen of Cleo Clerk since"));
 			Assert.False(get<Button>(lForm, "buttonCancelGroup").Enabled);
+			Assert.False(get<Button>(lForm, "buttonChangeGroupAllocation").Enabled);
 			lForm.Close();
 			run(() => lForm = open(lMaster), Dialogs.Click("Yes"));
 			Assert.True(get<Button>(lForm, "buttonCancelGroup").Enabled);
