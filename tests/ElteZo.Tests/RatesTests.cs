@@ -104,6 +104,9 @@ namespace ElteZo.Tests
 		public void RoomRatesWizardSavesANewRateOnlyWithANameAndShowsItsMonthWhenReopened()
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
+			typeof(SdlCache).GetField("mRoomTypes", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new SdlRoomType[0]);
+			Assert.Equal(new[] { "Semper: No Room Types found !" }, Dialogs.Run(() => new RateWizard().ShowDialog()));
+			SdlCache.ReloadRoomTypes();
 			RateWizard lWizard = Open<RateWizard>(true);
 			SulMonthRates lRates = Rates(lWizard, null);
 			Assert.Equal(new[] { "Double", "Family" }, Get<ListView>(lRates, "ProductListView").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t));
@@ -140,6 +143,8 @@ namespace ElteZo.Tests
 			Next(lWizard);
 			Days(lRates, 0, Breakfast).ForEach(r => r["Unit"] = 150m);
 			Days(lRates, 0, Dinner).ForEach(r => r["Unit"] = 250m);
+			Dialogs.Run(() => Call(lRates, "CopyButton_Click"), f => { Dialogs.AllControls(f).OfType<CheckBox>().Single().Checked = true; Choose("FromMonthCombo=March", "FromYearCombo=2027", "ToMonthCombo=March", "ToYearCombo=2027")(f); });
+			Assert.Equal(new[] { 150m, 250m }, Stored(RateNameID("Half board"), 3, 2027).Where(v => v.mProductID > 0).Select(v => v.mUnit[0]));
 			Assert.Empty(Dialogs.Run(() => Next(lWizard)));
 			Assert.False(lWizard.Visible);
 
@@ -195,6 +200,8 @@ namespace ElteZo.Tests
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
 			SulMonthRates lRates = Rates(Open<RateWizard>(true), "Autumn");
+			Assert.Equal("Semper: Rate not found !", Dialogs.Run(() => Call(lRates, "ImportButton_Click"), Choose("MonthCombo=January", "YearCombo=2027")).Last());
+			Assert.Equal(new object[] { true, Cursors.Default }, new object[] { Get<SulWaitDiag>(lRates, "splash").IsDisposed, lRates.Cursor });
 			ShowMonth(lRates, 1, 2027);
 			Days(lRates, Double).ForEach(r => r["Single"] = 500m);
 			Get<ListView>(lRates, "ProductListView").Items.Cast<ListViewItem>().First(i => i.Text == "Double").Selected = true;

@@ -144,6 +144,7 @@ namespace ElteZo.Tests
 			ctl<ComboBox>(lForm, "comboBoxReferral").SelectedIndex = 1;
 			raise(lForm, "comboBoxReferral_SelectionChangeCommitted", "comboBoxReferral");
 			ctl<TextBox>(lForm, "textBoxReMarks").Text = "Late arrival";
+			ctl<DateTimePicker>(lForm, "dateTimePickerETA").Text = "18:30";
 			Dialogs.Run(() => click(lForm, "buttonMoreInfo"), fill("OK", "textBoxText1", "Flight BA 55"));
 			ComboBox lStatus = ctl<ComboBox>(lForm, "comboBoxReservationStatus");
 			Assert.Equal(new[] { "Semper: Room transactions must be present when changing status !", "Provisional" }, Dialogs.Run(() => lStatus.SelectedIndex = 1).Concat(new[] { lStatus.Text }));
@@ -161,6 +162,7 @@ namespace ElteZo.Tests
 				new[] { ctl<DateTimePicker>(lForm, "dateTimePickerDepartureDate").Value.ToString("dd MMMM yyyy"), text(lForm, "textBoxNights"), text(lForm, "textBoxAdults"), text(lForm, "textBoxChild1"), text(lForm, "comboBoxRate"),
 					text(lForm, "textBoxSharingAdultRate"), text(lForm, "textBoxChildAge0to7Rate"), text(lForm, "comboBoxReferral"), text(lForm, "textBoxReMarks"), text(lForm, "comboBoxReservationStatus") });
 			Assert.Equal("Flight BA 55", lForm.Reservation.ReservationText1);
+			Assert.Equal("18:30", text(lForm, "dateTimePickerETA"));
 			lForm.Close();
 		}
 
@@ -312,6 +314,7 @@ namespace ElteZo.Tests
 			made(1, 2);
 			SulReservationForm lForm = cell(1, 2);
 			DateTimePicker lDeparture = ctl<DateTimePicker>(lForm, "dateTimePickerDepartureDate");
+			raise(lForm, "textBoxNights_Leave", "textBoxNights");
 			lDeparture.Value = mArrival.AddDays(5);
 			Assert.Equal("5", text(lForm, "textBoxNights"));
 			ctl<TextBox>(lForm, "textBoxNights").Text = "3";
@@ -319,11 +322,18 @@ namespace ElteZo.Tests
 			Assert.Equal(mArrival.AddDays(3), lDeparture.Value.Date);
 			lDeparture.Value = mArrival.AddDays(-2);
 			Assert.Equal(new object[] { mArrival.AddDays(1), "1" }, new object[] { lDeparture.Value.Date, text(lForm, "textBoxNights") });
+			ctl<TextBox>(lForm, "textBoxNights").Text = "x";
+			raise(lForm, "textBoxNights_Leave", "textBoxNights");
+			Assert.Equal("1", text(lForm, "textBoxNights"));
 			Dialogs.Run(() => click(lForm, "buttonAddGuest"), guest("Tom", "Jones"));
 			ctl<TextBox>(lForm, "textBoxAdults").Text = "1";
 			Assert.Equal(new[] { "Lordalia: Zero rate specified for the number of adults.\n\nDo you want to continue ?", "Semper: This room is not available for the selected dates !" },
 				Dialogs.Run(() => click(lForm, "buttonSave"), Dialogs.Click("Yes")));
 			ctl<DateTimePicker>(lForm, "dateTimePickerArival_Date").Value = mArrival.AddDays(2);
+			ctl<TextBox>(lForm, "textBoxDepositPerc").Text = "1.2.3";
+			click(lForm, "buttonCalculateDeposit");
+			Assert.Equal("Semper: Please enter a valid deposit percentage for the reservation", Dialogs.Run(() => click(lForm, "buttonSave"), Dialogs.Click("Yes")).Last());
+			ctl<TextBox>(lForm, "textBoxDepositPerc").Text = "50";
 			Dialogs.Run(() => click(lForm, "buttonSave"), Dialogs.Click("Yes"));
 			Assert.Equal(new object[] { mArrival.AddDays(2), mArrival.AddDays(3) }, new object[] { stored(lForm.Reservation.Row_ReservationID).DateArrival.Date, stored(lForm.Reservation.Row_ReservationID).DateDeparture.Date });
 			lForm.Close();

@@ -208,6 +208,7 @@ namespace ElteZo.Tests
 			Assert.Equal(new[] { 300m, 0m }, balances(lRes));
 			invoice(lRes, lDinner);
 			Assert.False(edit(lDinner, new object[] { lDinner.TransactionID, lRes.DateArrival, lRes.DateArrival, "Dinner", 1, 250m }));
+			Assert.Equal(new object[] { "Dinner for three", 750m, (short)3 }, new object[] { lDinner.Comments, lDinner.Amount, lDinner.Quantity });
 			Assert.Equal(lTrans.Length, trans(lRes).Length);
 		}
 
@@ -228,6 +229,7 @@ namespace ElteZo.Tests
 			Assert.Equal(3, ((ListView)field(lOld, "listViewTrans")).Items.Count);
 			Dialogs.Run(() => lOld.ShowDialog(), f => f.BeginInvoke((MethodInvoker)delegate
 			{
+				Dialogs.Click("Create Transactions")(f);
 				Dialogs.Click("Create Transactions")(f);
 				Dialogs.Click("Close")(f);
 			}));
@@ -286,6 +288,9 @@ namespace ElteZo.Tests
 			SulSurveys lGuest = new SulSurveys(7);
 			Assert.Equal(new[] { lSent.Row_ReservationID + " Guest No7 Sent Guest" }, rows(lGuest));
 			Assert.Equal("Guest Surveys - Guest No7", lGuest.Text);
+			AppConfig.ActiveVenue.GuestRevuActive = true;
+			new SulSetupForm().Dispose();
+			Assert.Equal(new[] { lSent.Row_ReservationID + " Guest No7 Sent Guest" }, rows(new SulSurveys(7)));
 			SdlReservation.ResetSurveyReservations(AppConfig.ActiveVenueID);
 			Assert.Equal(new[] { lManual.Row_ReservationID + " Guest No8 Not sent Guest", lSent.Row_ReservationID + " Guest No7 Not sent Guest" }, rows(new SulSurveys(-1)));
 		}

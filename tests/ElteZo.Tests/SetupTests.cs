@@ -156,6 +156,8 @@ namespace ElteZo.Tests
 			Dialogs.Run(() => Call(lForm, "OpenFileDialog_FileOk", new CancelEventArgs()));
 			SdlAccount lAcme = Stored<SdlAccount>("Accounts").Single();
 			Assert.Equal(new[] { "Acme Travel", "Company", "1 Long St\nCape Town" }, new[] { lAcme.CompanyName, lAcme.Type, lAcme.PostalAddress.Replace("\r", "") });
+			File.WriteAllText(lDialog.FileName, "not a spreadsheet");
+			Assert.StartsWith("Lordalia: Import failed: ", Dialogs.Run(() => Call(lForm, "OpenFileDialog_FileOk", new CancelEventArgs())).Single());
 		}
 
 		[Fact]
