@@ -161,6 +161,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 mQuote = (SdhQuote)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -178,6 +179,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 mContact = (SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -1094,6 +1096,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 al = (ArrayList)binFormatter.Deserialize(mem);
 
                 if (al != null)
@@ -1417,6 +1420,7 @@ namespace ElteZo
                     if (SdlDefault.AppConfig.LITE2WEB.SaveContact(dataBuffer, ref lContactID))
                     {
                         mQuote.ContactID = lContactID;
+                        mContact.ContactID = mContact.Row_ContactID = lContactID;
                     }
                     else
                         mQuote.ContactID = -1;
@@ -1622,6 +1626,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     mContact = (SdlContact)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -1640,6 +1645,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     mContact = (SdlContact)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -1703,7 +1709,7 @@ namespace ElteZo
         private void deleteProductTransactions(int prodID, SdhQuote pQuote)
         {
             SdlQuoteTransaction lTran = new SdlQuoteTransaction();
-            List<SdlQuoteTransaction> lTransArray = populateTransactionsList(lTran, mQuote.QuoteID);
+            List<SdlQuoteTransaction> lTransArray = populateTransactionsList(lTran, pQuote.QuoteID);
 
             if (lTransArray != null && lTransArray.Count > 0)
             {
@@ -1910,7 +1916,7 @@ namespace ElteZo
                         {
                             SdhQuote lQuote = transferQuote(mQuote);
 
-                            for (int j = 0; j < lQuote.AccProducts.Count; j++)
+                            for (int j = lQuote.AccProducts.Count - 1; j >= 0; j--)
                             {
                                 if (lQuote.AccProducts[j].ProductID != lCheckReserv.ProductID)
                                     removeProductFromArray(lQuote.AccProducts[j].ProductID, lQuote);
@@ -1919,7 +1925,7 @@ namespace ElteZo
 
                             mem = new System.IO.MemoryStream();
                             binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-                            binFormatter.Serialize(mem, mQuote);
+                            binFormatter.Serialize(mem, lQuote);
                             dataBuffer = mem.ToArray();
                             mem.Close();
 
@@ -1967,16 +1973,6 @@ namespace ElteZo
             lReserv.UserID = pQuote.UserID;
             lReserv.VenueID = pQuote.VenueID;
 
-            mem = new System.IO.MemoryStream();
-            binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            binFormatter.Serialize(mem, lReserv);
-            dataBuffer = mem.ToArray();
-            mem.Close();
-
-            if (SdlDefault.AppConfig.LITE2WEB.SaveQuote(dataBuffer))
-            {
-                return lReserv;
-            }
             return lReserv;
         }
 
@@ -2028,6 +2024,7 @@ namespace ElteZo
                     {
                         mem = new System.IO.MemoryStream(dataBuffer);
                         binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        binFormatter.Binder = new SdlDataBinder();
                         mContact = (SdlContact)binFormatter.Deserialize(mem);
                         mem.Close();
                     }
@@ -2325,7 +2322,7 @@ namespace ElteZo
             if (lAccount.DialogResult == DialogResult.OK)
             {
                 BookByTextBox.Text = lAccount.AccountName;
-                changeBookBy(lAccount.Row_AccountID, lAccount.Row_AccountID);
+                changeBookBy(lAccount.Row_AccountID);
             }
         }
 
@@ -2347,6 +2344,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 lCont =(SdlContact)binFormatter.Deserialize(mem);
                 mem.Close();
             }
@@ -2373,6 +2371,7 @@ namespace ElteZo
                 {
                     mem = new System.IO.MemoryStream(dataBuffer);
                     binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    binFormatter.Binder = new SdlDataBinder();
                     lAcc = (SdlAccount)binFormatter.Deserialize(mem);
                     mem.Close();
                 }
@@ -2384,6 +2383,7 @@ namespace ElteZo
                     {
                         System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        lBinFormatter.Binder = new SdlDataBinder();
                         lContList = (SdlContact[])lBinFormatter.Deserialize(lMem);
                         lMem.Close();
                     }
@@ -2394,6 +2394,7 @@ namespace ElteZo
                         {
                             System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                            lBinFormatter.Binder = new SdlDataBinder();
                             lCont = (SdlContact)lBinFormatter.Deserialize(lMem);
                             lMem.Close();
                         }
@@ -2413,6 +2414,7 @@ namespace ElteZo
                     {
                         System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                        lBinFormatter.Binder = new SdlDataBinder();
                         lCont = (SdlContact)lBinFormatter.Deserialize(lMem);
                         lMem.Close();
                     }
@@ -2537,6 +2539,7 @@ namespace ElteZo
                 {
                     System.IO.MemoryStream lMem = new System.IO.MemoryStream(ba);
                     System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormmater = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                    lBinFormmater.Binder = new SdlDataBinder();
                     mCompanyRates = (List<SdlAccount.AccountRateNames>)lBinFormmater.Deserialize(lMem);
                     lMem.Close();
 
@@ -2941,7 +2944,7 @@ namespace ElteZo
 
         private void NightsTextBox_Enter(object sender, EventArgs e)
         {
-            oldNumberOfDays = System.Convert.ToInt32(NightsTextBox.Text);
+            int.TryParse(NightsTextBox.Text, out oldNumberOfDays);
         }
 
         private void EditButton_Click(object sender, EventArgs e)
@@ -3027,6 +3030,10 @@ namespace ElteZo
                     SdlCache.ReloadReferrals();
 
                 mQuote.ReferralID = lRef.ReferralID;
+                if (SdlCache.Referrals != null)
+                    foreach (var item in SdlCache.Referrals)
+                        if (item.Name == lRef.Name)
+                            mQuote.ReferralID = item.ReferralID;
 
             }
             loadBusinessSource();
@@ -3041,6 +3048,7 @@ namespace ElteZo
             {
                 System.IO.MemoryStream lMem = new System.IO.MemoryStream(dataBuffer);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter lBinFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                lBinFormatter.Binder = new SdlDataBinder();
                 ua = (SdlUser[])lBinFormatter.Deserialize(lMem);
                 lMem.Close();
                 foreach (var item in ua)
@@ -3068,6 +3076,7 @@ namespace ElteZo
             {
                 mem = new System.IO.MemoryStream(dataBuffer);
                 binFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                binFormatter.Binder = new SdlDataBinder();
                 lTransArray = (List<SdlQuoteTransaction>)binFormatter.Deserialize(mem);
                 mem.Close();
             }

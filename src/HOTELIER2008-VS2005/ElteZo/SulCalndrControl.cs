@@ -370,7 +370,7 @@ namespace ElteZo
 						}
 					}
 				}
-				else
+				else if(mReservations != null)
 				{
 					for(int i = 0; i < mReservations.Length; i++)
 					{
@@ -1416,6 +1416,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf1 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf1.Binder = new SdlDataBinder();
 				mRooms = (SPMS2CRS.SdlRoom[])bf1.Deserialize(ms);
 				ms.Close();
 			
@@ -1474,6 +1475,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf1 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf1.Binder = new SdlDataBinder();
 				mReservations = (SPMS2CRS.SdlReservation[])bf1.Deserialize(ms);
 				ms.Close();
 			}
@@ -2032,7 +2034,7 @@ namespace ElteZo
 					{
 						continue; //ignore storage reservations
 					}
-					if (reser.Contacts == null)
+					if (reser.Contacts == null || reser.Contacts.Length == 0)
 					{
 						firstName = "?";
 						lastName = "?";
@@ -2055,6 +2057,7 @@ namespace ElteZo
 					}
 					if (mRooms != null)
 					{
+						retval = false;
 						foreach (SPMS2CRS.SdlRoom room in mRooms) //get the room the reservation is in
 						{
 							if (room.ProductID == reser.ProductID) //found
@@ -2215,6 +2218,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream ms1 = new System.IO.MemoryStream( data );
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf9 = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				bf9.Binder = new SdlDataBinder();
 				allocs = (SPMS2CRS.SdlAllocation[])bf9.Deserialize(ms1);
 				ms1.Close();
 			}
@@ -2225,6 +2229,7 @@ namespace ElteZo
 				{
 					if (mRooms != null)
 					{
+						retval = false;
 						foreach (SPMS2CRS.SdlRoom room in mRooms) //find all rooms
 						{
 							if (room.ProductID == aloc.ProductID) //find corresponding room with that allocation
@@ -2776,6 +2781,7 @@ namespace ElteZo
 					{
 						ms = new System.IO.MemoryStream( data );
 						bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+						bf.Binder = new SdlDataBinder();
 						transArr = (SdlTransaction[]) bf.Deserialize( ms );
 						ms.Close();
 					}
@@ -2950,6 +2956,7 @@ namespace ElteZo
 								{
 									ms = new System.IO.MemoryStream( data );
 									bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+									bf.Binder = new SdlDataBinder();
 									transArr = (SdlTransaction[]) bf.Deserialize( ms );
 									ms.Close();
 								}
@@ -3031,13 +3038,13 @@ namespace ElteZo
 			}
 			if(res == null) return;
 
-			if(res.Contacts != null && res.Contacts.Length > 0 && !String.IsNullOrEmpty(res.Contacts[0].LastName)) res.GroupName = res.Contacts[0].LastName;
-			else res.GroupName = "Unspecified";
-
-			res.CRS_GroupID = res.Row_ReservationID;
 			if(MessageBox.Show(this, "Are you sure you want to convert this reservation to a group ?",
 				"Lordalia", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
 			{
+				if(res.Contacts != null && res.Contacts.Length > 0 && !String.IsNullOrEmpty(res.Contacts[0].LastName)) res.GroupName = res.Contacts[0].LastName;
+				else res.GroupName = "Unspecified";
+
+				res.CRS_GroupID = res.Row_ReservationID;
 				if(SdlDefault.AppConfig.LITE2WEB.ConvertToGroup(mWhere.mFolio, res.GroupName))
 				{
 					MessageBox.Show(this, "Reservation was successfully converted to a group.", "Lordalia", MessageBoxButtons.OK, MessageBoxIcon.Information);

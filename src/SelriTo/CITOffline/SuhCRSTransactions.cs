@@ -70,6 +70,7 @@ namespace ElteZo
         private void GenerateButton_Click(object sender, System.EventArgs e)
         {
             byte[] data = null;
+            tranData = null;
             mStartDate = StartdateTimePicker.Value.Date;
             mEndDate = endDateTimePicker.Value.Date.AddDays(1).AddSeconds(-1);
             if (comboBoxVenues.SelectedItem != null)
@@ -163,6 +164,7 @@ namespace ElteZo
             {
                 System.IO.MemoryStream memoryStream = new System.IO.MemoryStream(data);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter deserializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                deserializer.Binder = new SdlDefault.SdlDataBinder();
                 tranData = (System.Collections.ArrayList)deserializer.Deserialize(memoryStream);
             }
             if (tranData != null)

@@ -124,6 +124,7 @@ namespace ElteZo
 			createGridColumns();
 			loadStatuses();
 			fillGrid();
+			if (mGroupResers == null) return;
 
 			foreach (SdlReservation lRes in mGroupResers) {
 				if (lRes.Row_ReservationID != lRes.CRS_GroupID) continue;
@@ -199,6 +200,7 @@ namespace ElteZo
 			{
 				System.IO.MemoryStream memStream = new System.IO.MemoryStream(dataBuffer);
 				System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				mGroupResers = (SdlReservation[])binaryFormatter.Deserialize(memStream);
 				if (mGroupResers != null)
 				{
@@ -776,6 +778,7 @@ namespace ElteZo
 					if (SdlDefault.AppConfig.LITE2WEB.DownloadVenueMonthRates(SdlDefault.AppConfig.ActiveVenueID, SdlDefault.AppConfig.ActiveChannel.ChannelID,lRes.DateArrival.Month,lRes.DateArrival.Year,lRes.RateNameID, ref dataBuffer)) {
 						System.IO.MemoryStream memStream = new System.IO.MemoryStream(dataBuffer);
 						System.Runtime.Serialization.Formatters.Binary.BinaryFormatter binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+						binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 						lRate = (SdhRate)binaryFormatter.Deserialize(memStream);
 						memStream.Close();
 					}
@@ -1052,6 +1055,7 @@ namespace ElteZo
 							if (mGroupResers[lLoop].CRS_GroupID == mGroupResers[lLoop].Row_ReservationID) lMasterRes = mGroupResers[lLoop];
 							else {
 								cancelReservation(mGroupResers[lLoop],lFrmReason.ReasonString,false);
+								if (mGroupResers[lLoop].IsActive) continue;
 								mGroupResers[lLoop].IsActive = false;
 								mGroupResers[lLoop].CRS_MustBeCanceled = true;
 								mGroupResers[lLoop].CancelAmendedDate = DateTime.Now;
@@ -1061,6 +1065,8 @@ namespace ElteZo
 						}
 						if (lMasterRes != null) {
 							cancelReservation(lMasterRes,lFrmReason.ReasonString,false);
+						}
+						if (lMasterRes != null && !lMasterRes.IsActive) {
 							lMasterRes.IsActive = false;
 							lMasterRes.CRS_MustBeCanceled = true;
 							lMasterRes.CancelAmendedDate = DateTime.Now;
@@ -1290,6 +1296,7 @@ namespace ElteZo
 				if (SdlDefault.AppConfig.LITE2WEB.LoadGroupResTrans(pRes.CRS_GroupID,out lDataBuffer)) {
 					lMemStreamIn = new System.IO.MemoryStream(lDataBuffer);
 					lBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					lBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lResTransArray = (SdlTransaction[])lBinaryFormatter.Deserialize(lMemStreamIn);
 					lMemStreamIn.Close();
 				}
@@ -1297,6 +1304,7 @@ namespace ElteZo
 				if (SdlDefault.AppConfig.LITE2WEB.LoadResTrans(pRes.Row_ReservationID,out lDataBuffer)) {
 					lMemStreamIn = new System.IO.MemoryStream(lDataBuffer);
 					lBinaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					lBinaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lResTransArray = (SdlTransaction[])lBinaryFormatter.Deserialize(lMemStreamIn);
 					lMemStreamIn.Close();
 				}
@@ -1391,6 +1399,8 @@ namespace ElteZo
 					}
 				}
 			}
+
+			buttonChangeGroupAllocation.Enabled = enabled;
 
 			if (!enabled) {
 				foreach (DataGridColumnStyle lColumnStyle in mTableStyle.GridColumnStyles) {
@@ -1510,10 +1520,12 @@ namespace ElteZo
 			if (lConfirmationCode == 1) {
 				memStream = new System.IO.MemoryStream(dataBuffer);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 				memStream.Close();
 				memStream = new System.IO.MemoryStream(lResListBuffer);
 				binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+				binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 				mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 				memStream.Close();
 			} else {
@@ -1521,10 +1533,12 @@ namespace ElteZo
 				if (lConfirmationCode == 3) {
 					memStream = new System.IO.MemoryStream(dataBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 					memStream = new System.IO.MemoryStream(lResListBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 					if (!string.IsNullOrEmpty(lErrString))
@@ -1560,10 +1574,12 @@ namespace ElteZo
 						} else {
 							memStream = new System.IO.MemoryStream(dataBuffer);
 							binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 							lMasterRes = (SdlReservation)binaryFormatter.Deserialize(memStream);
 							memStream.Close();
 							memStream = new System.IO.MemoryStream(lResListBuffer);
 							binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+							binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 							mGroupReservationStatuses = (List<SdlReservation.GroupReserStatus>)binaryFormatter.Deserialize(memStream);
 							memStream.Close();
 						}
@@ -1627,6 +1643,10 @@ namespace ElteZo
 				if (SdlDefault.AppConfig.LITE2WEB.TransferGroupTransactions(mCRS_GroupID,SdlCache.ActiveUser.UserID,lChargeMaster)) {
 					MessageBox.Show("Transactions were successfully re-allocated.","Semper",MessageBoxButtons.OK,MessageBoxIcon.Asterisk);
 				}
+				else {
+					MessageBox.Show(this,"Could not re-allocate transactions !","Semper",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+					return;
+				}
 			}
 			radioButtonMasterPays.Checked = lChargeMaster;
 			radioButtonMembersPays.Checked = !lChargeMaster;
@@ -1652,6 +1672,7 @@ namespace ElteZo
 					SdlDefault.AppConfig.ActiveChannel.IsLiteChannel, ref lBuffer)) {
 					memStream = new System.IO.MemoryStream(lBuffer);
 					binaryFormatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+					binaryFormatter.Binder = new SdlDefault.SdlDataBinder();
 					mCompanyRates = (List<SdlAccount.AccountRateNames>)binaryFormatter.Deserialize(memStream);
 					memStream.Close();
 				} else
