@@ -199,18 +199,18 @@ namespace ElteZo
                             totOccBN += tmpOccupiedBN;
 
                             mCol = 1;
-                            mExcelView.setCellValue(mRow, mCol++, (object)mBookedBy);
-                            mExcelView.setCellValue(mRow, mCol++, (object)accomValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)nonAccomValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)tmpOccupiedRN);
-                            mExcelView.setCellValue(mRow, mCol++, (object)(totAvailableRN == 0 ? 0 : ((decimal)tmpOccupiedRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)tmpOccupiedBN);
-                            mExcelView.setCellValue(mRow, mCol++, (object)(totAvailableBN == 0 ? 0 : ((decimal)tmpOccupiedBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)aveRoomRateValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)aveBedRateValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)turnoverValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)aveSpentRoomValue.ToString("0.00"));
-                            mExcelView.setCellValue(mRow, mCol++, (object)aveSpentBedValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, mBookedBy);
+                            mExcelView.setCellValue(mRow, mCol++, accomValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, nonAccomValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, tmpOccupiedRN);
+                            mExcelView.setCellValue(mRow, mCol++, (totAvailableRN == 0 ? 0 : ((decimal)tmpOccupiedRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, tmpOccupiedBN);
+                            mExcelView.setCellValue(mRow, mCol++, (totAvailableBN == 0 ? 0 : ((decimal)tmpOccupiedBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, aveRoomRateValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, aveBedRateValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, turnoverValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, aveSpentRoomValue.ToString("0.00"));
+                            mExcelView.setCellValue(mRow, mCol++, aveSpentBedValue.ToString("0.00"));
                             mRow++;
                         }
                         continue;
@@ -220,18 +220,18 @@ namespace ElteZo
 
                 mExcelView.setRowFontBold(mRow);
                 mExcelView.setRowFontSize(mRow, 10);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Totals :");
-                mExcelView.setCellValue(mRow, mCol++, (object)totalAccomValue.ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)totNonAccomValue.ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)totOccRN);
-                mExcelView.setCellValue(mRow, mCol++, (object)(totAvailableRN == 0 ? 0 : ((decimal)totOccRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)totOccBN);
-                mExcelView.setCellValue(mRow, mCol++, (object)(totAvailableBN == 0 ? 0 : ((decimal)totOccBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)(totOccRN != 0 ? totalAccomValue / (decimal)totOccRN : 0).ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)(totOccBN != 0 ? totalAccomValue / (decimal)totOccBN : 0).ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)totalTurnoverValue.ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)(totOccRN != 0 ? (totalAccomValue + totNonAccomValue) / (decimal)totOccRN : 0).ToString("0.00"));
-                mExcelView.setCellValue(mRow, mCol++, (object)(totOccBN != 0 ? (totalAccomValue + totNonAccomValue) / (decimal)totOccBN : 0).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, "Totals :");
+                mExcelView.setCellValue(mRow, mCol++, totalAccomValue.ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, totNonAccomValue.ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, totOccRN);
+                mExcelView.setCellValue(mRow, mCol++, (totAvailableRN == 0 ? 0 : ((decimal)totOccRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, totOccBN);
+                mExcelView.setCellValue(mRow, mCol++, (totAvailableBN == 0 ? 0 : ((decimal)totOccBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, (totOccRN != 0 ? totalAccomValue / (decimal)totOccRN : 0).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, (totOccBN != 0 ? totalAccomValue / (decimal)totOccBN : 0).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, totalTurnoverValue.ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, (totOccRN != 0 ? (totalAccomValue + totNonAccomValue) / (decimal)totOccRN : 0).ToString("0.00"));
+                mExcelView.setCellValue(mRow, mCol++, (totOccBN != 0 ? (totalAccomValue + totNonAccomValue) / (decimal)totOccBN : 0).ToString("0.00"));
                 mRow++;
 
                 mRow++;
@@ -241,36 +241,36 @@ namespace ElteZo
 
                 mExcelView.setRowFontBold(mRow);
                 mExcelView.setRowFontSize(mRow, 10);
-                mExcelView.setCellValue(mRow++, mCol, (object)venueName);
+                mExcelView.setCellValue(mRow++, mCol, venueName);
 
                 mExcelView.setRowFontBold(mRow);
-                mExcelView.setCellValue(mRow++, mCol, (object)"Total Venue Occupancy Details :");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Total Room Nights Occupied :");
+                mExcelView.setCellValue(mRow++, mCol, "Total Venue Occupancy Details :");
+                mExcelView.setCellValue(mRow, mCol++, "Total Room Nights Occupied :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)totalOccRN);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Total Room Nights Out of Service :");
+                mExcelView.setCellValue(mRow++, mCol--, totalOccRN);
+                mExcelView.setCellValue(mRow, mCol++, "Total Room Nights Out of Service :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)totOurOfServiceRN);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Total Room Nights Available :");
+                mExcelView.setCellValue(mRow++, mCol--, totOurOfServiceRN);
+                mExcelView.setCellValue(mRow, mCol++, "Total Room Nights Available :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)(totAvailableRN - totalOccRN));
-                mExcelView.setCellValue(mRow, mCol++, (object)"Total Room Occupancy % :");
+                mExcelView.setCellValue(mRow++, mCol--, (totAvailableRN - totalOccRN));
+                mExcelView.setCellValue(mRow, mCol++, "Total Room Occupancy % :");
                 mExcelView.setCellFormat(mRow, mCol, "0.0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)(totAvailableRN == 0 ? 0M : ((decimal)totalOccRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
+                mExcelView.setCellValue(mRow++, mCol--, (totAvailableRN == 0 ? 0M : ((decimal)totalOccRN) / (decimal)totAvailableRN * 100).ToString("0.00"));
                 mRow++;
 
-                mExcelView.setCellValue(mRow, mCol++, (object)"Total Beds Occupied :");
+                mExcelView.setCellValue(mRow, mCol++, "Total Beds Occupied :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)totalOccBN);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Totals Beds Out of Service :");
+                mExcelView.setCellValue(mRow++, mCol--, totalOccBN);
+                mExcelView.setCellValue(mRow, mCol++, "Totals Beds Out of Service :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)totOurOfServiceBN);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Totals Available Beds :");
+                mExcelView.setCellValue(mRow++, mCol--, totOurOfServiceBN);
+                mExcelView.setCellValue(mRow, mCol++, "Totals Available Beds :");
                 mExcelView.setCellFormat(mRow, mCol, "0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)(totAvailableBN - totalOccBN));
-                mExcelView.setCellValue(mRow, mCol++, (object)"Totals Bed Occupancy % :");
+                mExcelView.setCellValue(mRow++, mCol--, (totAvailableBN - totalOccBN));
+                mExcelView.setCellValue(mRow, mCol++, "Totals Bed Occupancy % :");
                 mExcelView.setCellFormat(mRow, mCol, "0.0");
-                mExcelView.setCellValue(mRow++, mCol--, (object)(totAvailableBN == 0 ? 0M : ((decimal)totalOccBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
+                mExcelView.setCellValue(mRow++, mCol--, (totAvailableBN == 0 ? 0M : ((decimal)totalOccBN) / (decimal)totAvailableBN * 100).ToString("0.00"));
             }
         }
 
@@ -388,12 +388,12 @@ namespace ElteZo
                             mExcelView.setCellValue(mRow, mCol++, SQLgetString(row[valuecountout++]));
                             mExcelView.setCellValue(mRow, mCol++, SQLgetString(row[valuecountout++]));
 
-                            totalnightsvalue += nightsvalue = (decimal)SQLgetInt(row[valuecountout++]);
-                            totalbedsvalue += bedsvalue = (decimal)SQLgetInt(row[valuecountout++]);
+                            totalnightsvalue += nightsvalue = SQLgetInt(row[valuecountout++]);
+                            totalbedsvalue += bedsvalue = SQLgetInt(row[valuecountout++]);
                             totalpax += paxno = SQLgetInt(row[valuecountout++]);
                             totalCol0 += nightsvalue;
                             totalCol1 += bedsvalue;
-                            totalCol4 += (decimal)paxno;
+                            totalCol4 += paxno;
 
                             mExcelView.setCellValue(mRow, mCol++, nightsvalue);
                             mExcelView.setCellValue(mRow, mCol++, bedsvalue);
@@ -496,9 +496,9 @@ namespace ElteZo
             int ctr_one;
             int rownum = mRow;
 
-            mExcelView.setCellValue(mRow++, mCol, (object)pVenueName);
-            mExcelView.setCellValue(mRow++, mCol, (object)(mReportName + " Report for Period " + mStartDate.Date.ToString("dd/MM/yyyy") + " to " + mEndDate.Date.ToString("dd/MM/yyyy")));
-            mExcelView.setCellValue(mRow++, mCol, (object)("Generated on the " + DateTime.Now.ToString("dd/MM/yyyy  HH:mm:ss")));
+            mExcelView.setCellValue(mRow++, mCol, pVenueName);
+            mExcelView.setCellValue(mRow++, mCol, (mReportName + " Report for Period " + mStartDate.Date.ToString("dd/MM/yyyy") + " to " + mEndDate.Date.ToString("dd/MM/yyyy")));
+            mExcelView.setCellValue(mRow++, mCol, ("Generated on the " + DateTime.Now.ToString("dd/MM/yyyy  HH:mm:ss")));
 
             for (ctr_one = 0; ctr_one <= (mRow - rownum) + 1; ctr_one++)
             {
@@ -511,19 +511,19 @@ namespace ElteZo
                 rownum = mRow;
                 mCol = 1;
                 mExcelView.setRowFontBold(mRow);
-                mExcelView.setCellValue(mRow++, mCol, (object)"How this report works:");
-                mExcelView.setCellValue(mRow++, mCol, (object)"This report selects all sales (charges) transactions where the effective date falls within the period selected (both dates inclusive).");
-                mExcelView.setCellValue(mRow++, mCol, (object)"No show transactions are included. Conference accommodation charges are included, but all other conference transactions are excluded including conference venue charges.");
-                mExcelView.setCellValue(mRow++, mCol, (object)"Abbreviations are calculated as follows: ");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • % RN = is the RN expressed as a % of the maximum number of room nights available in the period selected (excluding out of service rooms)");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • BN = total number of pax per room per night for the period selected ");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • % BN = is the Bed nights expressed as a % of the maximum number of beds (beds = rooms x max pax)  available in that period (excluding out of service rooms)");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Ave Room Rate = Total Accommodation Value for the period / RN");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Ave Bed Rate = Total Accommodation Value / BN");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Turnover = Total Accommodation + Total extra charges for the period selected");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Ave Spent per Room = Total of all sales (charges) / RN)");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Ave spent per bed = Total of all sales (charges) / BN)");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • Total available beds = max capacity less out of service and less occupied");
+                mExcelView.setCellValue(mRow++, mCol, "How this report works:");
+                mExcelView.setCellValue(mRow++, mCol, "This report selects all sales (charges) transactions where the effective date falls within the period selected (both dates inclusive).");
+                mExcelView.setCellValue(mRow++, mCol, "No show transactions are included. Conference accommodation charges are included, but all other conference transactions are excluded including conference venue charges.");
+                mExcelView.setCellValue(mRow++, mCol, "Abbreviations are calculated as follows: ");
+                mExcelView.setCellValue(mRow++, mCol, " • % RN = is the RN expressed as a % of the maximum number of room nights available in the period selected (excluding out of service rooms)");
+                mExcelView.setCellValue(mRow++, mCol, " • BN = total number of pax per room per night for the period selected ");
+                mExcelView.setCellValue(mRow++, mCol, " • % BN = is the Bed nights expressed as a % of the maximum number of beds (beds = rooms x max pax)  available in that period (excluding out of service rooms)");
+                mExcelView.setCellValue(mRow++, mCol, " • Ave Room Rate = Total Accommodation Value for the period / RN");
+                mExcelView.setCellValue(mRow++, mCol, " • Ave Bed Rate = Total Accommodation Value / BN");
+                mExcelView.setCellValue(mRow++, mCol, " • Turnover = Total Accommodation + Total extra charges for the period selected");
+                mExcelView.setCellValue(mRow++, mCol, " • Ave Spent per Room = Total of all sales (charges) / RN)");
+                mExcelView.setCellValue(mRow++, mCol, " • Ave spent per bed = Total of all sales (charges) / BN)");
+                mExcelView.setCellValue(mRow++, mCol, " • Total available beds = max capacity less out of service and less occupied");
                 for (ctr_one = 0; ctr_one < mRow; ctr_one++)
                 {
                     mExcelView.setRowFontSize(rownum++, 10);
@@ -537,10 +537,10 @@ namespace ElteZo
                 rownum = mRow;
                 mCol = 1;
                 mExcelView.setRowFontBold(mRow);
-                mExcelView.setCellValue(mRow++, mCol, (object)"How this report works:");
-                mExcelView.setCellValue(mRow++, mCol, (object)"This report selects all sales (charges) transactions where the effective date falls within the period selected (both dates inclusive). No show transactions are included.");
-                mExcelView.setCellValue(mRow++, mCol, (object)"Abbreviations are calculated as follows: ");
-                mExcelView.setCellValue(mRow++, mCol, (object)" • BN = total number of pax per room, per night, for the period selected ");
+                mExcelView.setCellValue(mRow++, mCol, "How this report works:");
+                mExcelView.setCellValue(mRow++, mCol, "This report selects all sales (charges) transactions where the effective date falls within the period selected (both dates inclusive). No show transactions are included.");
+                mExcelView.setCellValue(mRow++, mCol, "Abbreviations are calculated as follows: ");
+                mExcelView.setCellValue(mRow++, mCol, " • BN = total number of pax per room, per night, for the period selected ");
                 
                 for (ctr_one = 0; ctr_one < mRow; ctr_one++)
                 {
@@ -560,18 +560,18 @@ namespace ElteZo
                 mRow++;
                 mExcelView.setRowFontBold(mRow);
                 mExcelView.setRowFontSize(mRow, 10);
-                mExcelView.setCellValue(mRow, mCol++, (object)"Booked By");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Accom Value");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Non-Accom Value");
-                mExcelView.setCellValue(mRow, mCol++, (object)"RN");
-                mExcelView.setCellValue(mRow, mCol++, (object)"% RN");
-                mExcelView.setCellValue(mRow, mCol++, (object)"BN");
-                mExcelView.setCellValue(mRow, mCol++, (object)"% BN");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Ave Room Rate");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Ave Bed Rate");
-                mExcelView.setCellValue(mRow, mCol++, (object)"TurnOver");
-                mExcelView.setCellValue(mRow, mCol++, (object)"Ave Spent-Room");
-                mExcelView.setCellValue(mRow++, mCol++, (object)"Ave Spent-Bed");
+                mExcelView.setCellValue(mRow, mCol++, "Booked By");
+                mExcelView.setCellValue(mRow, mCol++, "Accom Value");
+                mExcelView.setCellValue(mRow, mCol++, "Non-Accom Value");
+                mExcelView.setCellValue(mRow, mCol++, "RN");
+                mExcelView.setCellValue(mRow, mCol++, "% RN");
+                mExcelView.setCellValue(mRow, mCol++, "BN");
+                mExcelView.setCellValue(mRow, mCol++, "% BN");
+                mExcelView.setCellValue(mRow, mCol++, "Ave Room Rate");
+                mExcelView.setCellValue(mRow, mCol++, "Ave Bed Rate");
+                mExcelView.setCellValue(mRow, mCol++, "TurnOver");
+                mExcelView.setCellValue(mRow, mCol++, "Ave Spent-Room");
+                mExcelView.setCellValue(mRow++, mCol++, "Ave Spent-Bed");
                 mCol = 1;
 
                 mExcelView.setPageOrientation(true);
@@ -615,24 +615,24 @@ namespace ElteZo
             }
 
             mCol = 1;
-            mExcelView.setCellValue(mRow, mCol++, (object)"Room");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Room Type");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Group Name");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Booked By");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Payment Resp.");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Folio");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Date Created");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Arrival");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Departure");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Guest");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Contact Work");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Contact Cell");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Email");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Room Nights");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Bed Nights");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Pax");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Accom Value");
-            mExcelView.setCellValue(mRow, mCol++, (object)"Non Accom Value");
+            mExcelView.setCellValue(mRow, mCol++, "Room");
+            mExcelView.setCellValue(mRow, mCol++, "Room Type");
+            mExcelView.setCellValue(mRow, mCol++, "Group Name");
+            mExcelView.setCellValue(mRow, mCol++, "Booked By");
+            mExcelView.setCellValue(mRow, mCol++, "Payment Resp.");
+            mExcelView.setCellValue(mRow, mCol++, "Folio");
+            mExcelView.setCellValue(mRow, mCol++, "Date Created");
+            mExcelView.setCellValue(mRow, mCol++, "Arrival");
+            mExcelView.setCellValue(mRow, mCol++, "Departure");
+            mExcelView.setCellValue(mRow, mCol++, "Guest");
+            mExcelView.setCellValue(mRow, mCol++, "Contact Work");
+            mExcelView.setCellValue(mRow, mCol++, "Contact Cell");
+            mExcelView.setCellValue(mRow, mCol++, "Email");
+            mExcelView.setCellValue(mRow, mCol++, "Room Nights");
+            mExcelView.setCellValue(mRow, mCol++, "Bed Nights");
+            mExcelView.setCellValue(mRow, mCol++, "Pax");
+            mExcelView.setCellValue(mRow, mCol++, "Accom Value");
+            mExcelView.setCellValue(mRow, mCol++, "Non Accom Value");
 
             mCol = 1;
             mExcelView.setRowFontBold(mRow);

@@ -34,7 +34,7 @@ namespace ElteZo
 		{
 			InitializeComponent();
 
-            if ((object)pRes != null)
+            if (pRes != null)
                 mRes = pRes;
             else
                 this.Close();

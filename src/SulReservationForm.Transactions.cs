@@ -76,7 +76,7 @@ namespace ElteZo
                                 {
                                     if (trans.Amount >= 0)
                                     {
-                                        trans.Levy1Total = (decimal)(float)SdlCache.Levy1Percentage;
+                                        trans.Levy1Total = (decimal)SdlCache.Levy1Percentage;
 
                                         switch (SdlCache.Levy1RateType)
                                         {
@@ -91,7 +91,7 @@ namespace ElteZo
                                 {
                                     if (trans.Amount >= 0)
                                     {
-                                        trans.Levy2Total = (decimal)(float)SdlCache.Levy2Percentage;
+                                        trans.Levy2Total = (decimal)SdlCache.Levy2Percentage;
 
                                         switch (SdlCache.Levy2RateType)
                                         {
@@ -110,8 +110,8 @@ namespace ElteZo
 
                                     detAmt = trans.Amount - trans.Amount * Convert.ToDecimal(lvyPerc) / Convert.ToDecimal(lvyPerc + 100);
 
-                                    if (SdlCache.Levy1Percentage > 0f && SdlCache.GetLevy1Applied(trans.ProductID)) trans.Levy1Total = detAmt * (decimal)(float)SdlCache.Levy1Percentage / 100;
-                                    if (SdlCache.Levy2Percentage > 0f && SdlCache.GetLevy2Applied(trans.ProductID)) trans.Levy2Total = detAmt * (decimal)(float)SdlCache.Levy2Percentage / 100;
+                                    if (SdlCache.Levy1Percentage > 0f && SdlCache.GetLevy1Applied(trans.ProductID)) trans.Levy1Total = detAmt * (decimal)SdlCache.Levy1Percentage / 100;
+                                    if (SdlCache.Levy2Percentage > 0f && SdlCache.GetLevy2Applied(trans.ProductID)) trans.Levy2Total = detAmt * (decimal)SdlCache.Levy2Percentage / 100;
                                 }
                                 else if (SdlCache.Levy1RateType == 3)
                                     trans.Amount += trans.LevyTotal;

@@ -713,7 +713,7 @@ namespace ElteZo
 			SulWordApplication.mergeStruct wordStruct;
 			wordStruct = new SulWordApplication.mergeStruct();
 			wordStruct.nameString = pContactType + "CreditCardHolder";
-			wordStruct.valueObject = pContact.CCardHolderName == null ? "" : (object)pContact.CCardHolderName;
+			wordStruct.valueObject = pContact.CCardHolderName == null ? "" : pContact.CCardHolderName;
 			this.mWordArray.Add(wordStruct);
 			wordStruct = new SulWordApplication.mergeStruct();
 			wordStruct.nameString = pContactType + "CreditCardNumber";
@@ -747,7 +747,7 @@ namespace ElteZo
 			this.mWordArray.Add(wordStruct);
 			wordStruct = new SulWordApplication.mergeStruct();
 			wordStruct.nameString = pContactType + "CreditCardCVV";
-			wordStruct.valueObject = pContact.CCardCVVCode == null ? "" : (object)pContact.CCardCVVCode;
+			wordStruct.valueObject = pContact.CCardCVVCode == null ? "" : pContact.CCardCVVCode;
 			this.mWordArray.Add(wordStruct);
 			wordStruct = new SulWordApplication.mergeStruct();
 			wordStruct.nameString = pContactType + "AddressCity";
