@@ -80,9 +80,9 @@ namespace ElteZo
 
                                         switch (SdlCache.Levy1RateType)
                                         {
-                                            case 1: trans.Levy1Total = trans.Amount * trans.Levy1Total / 100; break;
-                                            case 2: lvyPerc += SdlCache.Levy1Percentage; break;
-                                            case 3: trans.Levy1Total = trans.Amount * trans.Levy1Total / 100; break;
+                                            case (int)SulLevyRateType.LevyOnRateOnly: trans.Levy1Total = trans.Amount * trans.Levy1Total / 100; break;
+                                            case (int)SulLevyRateType.AllOnRate: lvyPerc += SdlCache.Levy1Percentage; break;
+                                            case (int)SulLevyRateType.AllInclusive: trans.Levy1Total = trans.Amount * trans.Levy1Total / 100; break;
                                         }
                                     }
                                 }
@@ -95,14 +95,14 @@ namespace ElteZo
 
                                         switch (SdlCache.Levy2RateType)
                                         {
-                                            case 1: trans.Levy2Total = trans.Amount * trans.Levy2Total / 100; break;
-                                            case 2: lvyPerc += SdlCache.Levy2Percentage; break;
-                                            case 3: trans.Levy2Total = trans.Amount * trans.Levy2Total / 100; break;
+                                            case (int)SulLevyRateType.LevyOnRateOnly: trans.Levy2Total = trans.Amount * trans.Levy2Total / 100; break;
+                                            case (int)SulLevyRateType.AllOnRate: lvyPerc += SdlCache.Levy2Percentage; break;
+                                            case (int)SulLevyRateType.AllInclusive: trans.Levy2Total = trans.Amount * trans.Levy2Total / 100; break;
                                         }
                                     }
                                 }
 
-                                if (SdlCache.Levy1RateType == 2)
+                                if (SdlCache.Levy1RateType == (int)SulLevyRateType.AllOnRate)
                                 {
                                     decimal detAmt = trans.Amount;
 
@@ -113,7 +113,7 @@ namespace ElteZo
                                     if (SdlCache.Levy1Percentage > 0f && SdlCache.GetLevy1Applied(trans.ProductID)) trans.Levy1Total = detAmt * (decimal)SdlCache.Levy1Percentage / 100;
                                     if (SdlCache.Levy2Percentage > 0f && SdlCache.GetLevy2Applied(trans.ProductID)) trans.Levy2Total = detAmt * (decimal)SdlCache.Levy2Percentage / 100;
                                 }
-                                else if (SdlCache.Levy1RateType == 3)
+                                else if (SdlCache.Levy1RateType == (int)SulLevyRateType.AllInclusive)
                                     trans.Amount += trans.LevyTotal;
                             }
                         }
