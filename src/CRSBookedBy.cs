@@ -279,8 +279,8 @@ namespace ElteZo
             DataSet mReportDataSet = new DataSet();
             string venueName = string.Empty;
 
-            int ctr = 0, roomNo = -1, valuecountout = 0;
-            string mBookedBy = string.Empty, mPayee = string.Empty, folioNum = string.Empty;
+            int ctr = 0, folio = -1, valuecountout = 0;
+            string groupName = string.Empty, bookedBy = string.Empty, payBy = string.Empty;
             string createdD, arrivalD, departureD;
             bool foundtotal = false;
             decimal accomvalue = 0, nonaccomvalue = 0, nightsvalue = 0, bedsvalue = 0;
@@ -290,17 +290,17 @@ namespace ElteZo
             decimal totalCol0 = 0M, totalCol1 = 0M, totalCol2 = 0M, totalCol3 = 0M, totalCol4 = 0M;
             string mBookedby = string.Empty;
             string mMbookedby = string.Empty;
-            string groupName = string.Empty;
             string roomType = string.Empty;
+            string room = string.Empty;
 
             foreach (int venueid in mCRSVenues)
             {
                 venueName = SdlCache.GetVenueName(venueid);
-                roomNo = -1;
+                folio = -1;
                 valuecountout = 0;
-                mBookedBy = string.Empty;
-                mPayee = string.Empty;
-                folioNum = string.Empty;
+                groupName = string.Empty;
+                bookedBy = string.Empty;
+                payBy = string.Empty;
                 createdD = string.Empty;
                 arrivalD = string.Empty;
                 departureD = string.Empty;
@@ -312,8 +312,8 @@ namespace ElteZo
                 totalCol0 = totalCol1 = totalCol2 = totalCol3 = totalCol4 = 0M;
                 mBookedby = string.Empty;
                 mMbookedby = string.Empty;
-                groupName = string.Empty;
                 roomType = string.Empty;
+                room = string.Empty;
 
                 mCol = 1;
                 mRow = 1;
@@ -361,25 +361,25 @@ namespace ElteZo
 
                             mCol = 1;
                             valuecountout = 0;
-                            roomNo = SQLgetInt(row[valuecountout++]);
+                            folio = SQLgetInt(row[valuecountout++]);
+                            room = SQLgetString(row[valuecountout++]);
                             roomType = SQLgetString(row[valuecountout++]);
-                            groupName = SQLgetString(row[valuecountout++]);
-                            mBookedBy = SQLgetString(row[valuecountout]) == "none" ? "" : SQLgetString(row[valuecountout]);
+                            groupName = SQLgetString(row[valuecountout]) == "none" ? "" : SQLgetString(row[valuecountout]);
                             valuecountout++;
-                            mPayee = SQLgetString(row[valuecountout]) == "<Guest>" || SQLgetString(row[valuecountout]) == "" ? "Guest" : SQLgetString(row[valuecountout]);
+                            bookedBy = SQLgetString(row[valuecountout]) == "<Guest>" || SQLgetString(row[valuecountout]) == "" ? "Guest" : SQLgetString(row[valuecountout]);
                             valuecountout++;
-                            folioNum = SQLgetString(row[valuecountout]) == "<Guest>" || SQLgetString(row[valuecountout]) == "" ? "Guest" : SQLgetString(row[valuecountout]);
+                            payBy = SQLgetString(row[valuecountout]) == "<Guest>" || SQLgetString(row[valuecountout]) == "" ? "Guest" : SQLgetString(row[valuecountout]);
                             valuecountout++;
                             createdD = SQLgetDateTime(row[valuecountout++]);
                             arrivalD = SQLgetDateTime(row[valuecountout++]);
                             departureD = SQLgetDateTime(row[valuecountout++]);
 
+                            mExcelView.setCellValue(mRow, mCol++, room);
                             mExcelView.setCellValue(mRow, mCol++, roomType);
                             mExcelView.setCellValue(mRow, mCol++, groupName);
-                            mExcelView.setCellValue(mRow, mCol++, mBookedBy);
-                            mExcelView.setCellValue(mRow, mCol++, mPayee);
-                            mExcelView.setCellValue(mRow, mCol++, folioNum);
-                            mExcelView.setCellValue(mRow, mCol++, roomNo);
+                            mExcelView.setCellValue(mRow, mCol++, bookedBy);
+                            mExcelView.setCellValue(mRow, mCol++, payBy);
+                            mExcelView.setCellValue(mRow, mCol++, folio);
                             mExcelView.setCellValue(mRow, mCol++, createdD);
                             mExcelView.setCellValue(mRow, mCol++, arrivalD);
                             mExcelView.setCellValue(mRow, mCol++, departureD);

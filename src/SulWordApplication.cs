@@ -725,11 +725,11 @@ namespace ElteZo
 			{
 				if (pContact.CCardNumber.Length > 6)
 				{
-					int num = pContact.CCardNumber.Length - 5;
-					int num2 = num / 2;
-					int num3 = num - num2;
-					string text = pContact.CCardNumber.Substring(0, num2) + "*****" + pContact.CCardNumber.Substring(pContact.CCardNumber.Length - num3, num3);
-					wordStruct.valueObject = text;
+					int shownDigits = pContact.CCardNumber.Length - 5;
+					int firstDigits = shownDigits / 2;
+					int lastDigits = shownDigits - firstDigits;
+					string maskedNumber = pContact.CCardNumber.Substring(0, firstDigits) + "*****" + pContact.CCardNumber.Substring(pContact.CCardNumber.Length - lastDigits, lastDigits);
+					wordStruct.valueObject = maskedNumber;
 				}
 				else wordStruct.valueObject = pContact.CCardNumber;
 			}
