@@ -5,8 +5,6 @@ using SPMS2CRS;
 using SdlDefault;
 using SuCRSReport;
 using System.Data;
-using System.Reflection;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.IO;
 
