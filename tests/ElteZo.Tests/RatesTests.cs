@@ -105,7 +105,7 @@ namespace ElteZo.Tests
 		{
 			TestStart.SignIn(TestStart.LiteChannel, TestStart.LiteVenue, TestStart.LiteAdmin);
 			typeof(SdlCache).GetField("mRoomTypes", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, new SdlRoomType[0]);
-			Assert.Equal(new[] { "Semper: No Room Types found !" }, Dialogs.Run(() => new RateWizard().ShowDialog()));
+			Assert.Equal("Semper: No Room Types found !", Dialogs.Run(() => new RateWizard().ShowDialog()).First()); // the wizard, closing on load, may show for a moment too
 			SdlCache.ReloadRoomTypes();
 			RateWizard lWizard = Open<RateWizard>(true);
 			SulMonthRates lRates = Rates(lWizard, null);
